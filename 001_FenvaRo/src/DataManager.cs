@@ -593,7 +593,7 @@ namespace FenvaRo {
 					this.m_DetectSplits = true;
 					LoadData();
 				}
-				results = GetData(source, ticker, columns, headers, allowLoadOnDemand);
+				results = m_Database.GetData(source, ticker, source.GetColumns(columns), headers);
 			}
 			return results;
 		}

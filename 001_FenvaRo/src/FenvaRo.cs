@@ -367,8 +367,9 @@ namespace FenvaRo
 
 		private object[,] GetPriceData(string ticker)
 		{
-			object[,] N = null;
-			return N;
+			// [date, price] rows in date order up to the end date, with the rows before the start
+			// date so that the first day has a previous price.
+			return m_DataManager.GetData(m_PriceDataSource, ticker, new int[] { m_PriceDataSource.DateCol, m_PriceCol }, new DateTime(1900, 1, 1), m_End, false, true);
 		}
 
 		/// <summary>

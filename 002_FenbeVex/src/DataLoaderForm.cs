@@ -50,6 +50,41 @@ namespace FenbeVex
         {
             InitializeComponent();
         }
+        public DataLoaderForm(object app, DataManager manager) : this(app, manager, null)
+        {
+        }
+        /// <summary>
+        /// The given source, if any, is preselected when the form loads.
+        /// </summary>
+        public DataLoaderForm(object app, DataManager manager, DataSourceDef source)
+        {
+            InitializeComponent();
+
+            m_App = app;
+            m_DataManager = manager;
+            m_Source = (source != null) ? source.Name : string.Empty;
+            m_Workbook = "";
+            m_Worksheet = "";
+            m_Timer = new Timer();
+            InitValidator();
+
+            // pick ranges from excel into the ticker box
+            if (ExcelHelper.IsExcel(app))
+            {
+                EventDel_SelectionChange = new Excel.AppEvents_SheetSelectionChangeEventHandler(SelectionChange);
+                ((Excel.Application)app).SheetSelectionChange += EventDel_SelectionChange;
+            }
+            txtTickers.Enter += new EventHandler(txtTickers_Enter);
+            txtTickers.Leave += new EventHandler(txtTickers_Leave);
+        }
+        private void txtTickers_Enter(object sender, EventArgs e)
+        {
+            m_ActiveBox = txtTickers;
+        }
+        private void txtTickers_Leave(object sender, EventArgs e)
+        {
+            m_ActiveBox = null;
+        }
         /// <summary>
         /// Needs m_App set first and must run before Start is clicked, because cmdStart_Click calls
         /// m_Validator directly.
@@ -549,6 +584,10 @@ namespace FenbeVex
 
         private void DataLoaderForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (EventDel_SelectionChange != null)
+            {
+                ((Excel.Application)m_App).SheetSelectionChange -= EventDel_SelectionChange;
+            }
             Properties.Settings.Default.DataLoaderFormTop = Top;
             Properties.Settings.Default.DataLoaderFormLeft = Left;
             Properties.Settings.Default.Save();

@@ -31,6 +31,18 @@ namespace FenbeVex
             this.m_App = app;
             this.m_StartPath = startPath;
             this.m_DataManager = new DataManager(app, this.m_StartPath);
+            // hook excel's selection events for the query form
+            if (ExcelHelper.IsExcel(app))
+            {
+                this.m_OwnerType = OwnerType.Excel;
+                Microsoft.Office.Interop.Excel.Application excelApp = (Microsoft.Office.Interop.Excel.Application)app;
+                this.EventDel_SelectionChange = new AppEvents_SheetSelectionChangeEventHandler(this.SelectionChange);
+                this.EventDel_SheetActivate = new AppEvents_SheetActivateEventHandler(this.SheetActivate);
+                this.EventDel_WorkbookActivate = new AppEvents_WorkbookActivateEventHandler(this.WorkbookActivate);
+                excelApp.SheetSelectionChange += this.EventDel_SelectionChange;
+                excelApp.SheetActivate += this.EventDel_SheetActivate;
+                excelApp.WorkbookActivate += this.EventDel_WorkbookActivate;
+            }
             this.PhoneHomeCheck();
         }
 
@@ -103,7 +115,7 @@ namespace FenbeVex
 
         public void CheckForUpdates(bool showWindowIfCurrent, bool showWindowIfError, bool overrideTimeCheck)
         {
-            string URLString = "http://www.jalnerio.example/version.txt";
+            string URLString = DownloadManager.DataServerUrl + "version.txt";
             string VersionString = Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
             try
@@ -258,7 +270,7 @@ namespace FenbeVex
                 {
                     bool shouldSend = false;
 
-                    string URLString = "http://www.jalnerio.example/scripts/stats2.php?ver='" + Assembly.GetExecutingAssembly().GetName().Version.ToString() + "'";
+                    string URLString = DownloadManager.DataServerUrl + "scripts/stats2.php?ver='" + Assembly.GetExecutingAssembly().GetName().Version.ToString() + "'";
 
                     if (Properties.Settings.Default.UsageLaunches > 0)
                     {

@@ -1536,6 +1536,23 @@ namespace FenbeVex
             }
         }
 
+        public PortfolioDrForm(object app, DataManager manager)
+        {
+            InitializeComponent();
+
+            m_App = app;
+            m_DataManager = manager;
+            if (ExcelHelper.IsExcel(app))
+            {
+                m_OwnerType = OwnerType.Excel;
+                EventDel_SelectionChange = new AppEvents_SheetSelectionChangeEventHandler(SelectionChange);
+                ((Microsoft.Office.Interop.Excel.Application)app).SheetSelectionChange += EventDel_SelectionChange;
+            }
+            InitValidator();
+            txtInputRange.Enter += new EventHandler(txtRange_Enter);
+            txtInputRange.Leave += new EventHandler(txtRange_Leave);
+        }
+
         private void InitValidator()
         {
             m_Validator = new Validator(m_App, this);
@@ -2079,6 +2096,10 @@ namespace FenbeVex
         /// </summary>
         private void PortfolioDrForm_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (EventDel_SelectionChange != null)
+            {
+                ((Microsoft.Office.Interop.Excel.Application)m_App).SheetSelectionChange -= EventDel_SelectionChange;
+            }
             Settings.Default.PortfolioDoctorFormTop = this.Top;
             Settings.Default.PortfolioDoctorFormLeft = this.Left;
             Settings.Default.PortfolioDoctorFormHeight = this.Height;

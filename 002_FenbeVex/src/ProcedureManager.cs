@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using FenbeVex.Enum;
+using static FenbeVex.Enum;
 using Excel = Microsoft.Office.Interop.Excel;
 using System.Windows.Forms;
 
