@@ -164,24 +164,28 @@ namespace FenbeVex
             this.mnuLoadData.Name = "mnuLoadData";
             this.mnuLoadData.Size = new System.Drawing.Size(153, 22);
             this.mnuLoadData.Text = "Load Data...";
+            this.mnuLoadData.Click += new System.EventHandler(this.cmdOpen_Click);
             // 
             // mnuDeleteData
             // 
             this.mnuDeleteData.Name = "mnuDeleteData";
             this.mnuDeleteData.Size = new System.Drawing.Size(153, 22);
             this.mnuDeleteData.Text = "Delete Data";
+            this.mnuDeleteData.Click += new System.EventHandler(this.cmdDeleteData_Click);
             // 
             // mnuDeleteSource
             // 
             this.mnuDeleteSource.Name = "mnuDeleteSource";
             this.mnuDeleteSource.Size = new System.Drawing.Size(153, 22);
             this.mnuDeleteSource.Text = "Delete Source";
+            this.mnuDeleteSource.Click += new System.EventHandler(this.cmdDelete_Click);
             // 
             // mnuDefault
             // 
             this.mnuDefault.Name = "mnuDefault";
             this.mnuDefault.Size = new System.Drawing.Size(153, 22);
             this.mnuDefault.Text = "Set as Default";
+            this.mnuDefault.Click += new System.EventHandler(this.cmdDefault_Click);
             // 
             // cmdAutoLoadSettings
             // 

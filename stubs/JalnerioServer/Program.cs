@@ -14,7 +14,12 @@ namespace JalnerioServer
 {
     public static class Program
     {
-        static int Main(string[] args)
+        /// <summary>
+        /// The usage counts last sent to the statistics script.
+        /// </summary>
+        public static string LastStats = "";
+
+        public static int Main(string[] args)
         {
             if (args.Length < 2)
             {
@@ -45,8 +50,9 @@ namespace JalnerioServer
                 return version;
             if (path == "/scripts/stats2.php")
             {
-                Console.WriteLine("usage: launches=" + query("lnch") + " first=" + query("frst") + " queries=" + query("qries")
-                    + " charts=" + query("cht") + " downloads=" + query("dwn") + " version=" + query("ver"));
+                LastStats = "launches=" + query("lnch") + " first=" + query("frst") + " queries=" + query("qries")
+                    + " charts=" + query("cht") + " downloads=" + query("dwn") + " version=" + query("ver");
+                Console.WriteLine("usage: " + LastStats);
                 return "<html>\n \n\nThank you!</html>";
             }
             string table = path.Trim('/');

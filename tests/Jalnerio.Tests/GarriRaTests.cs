@@ -15,5 +15,22 @@ namespace Jalnerio.Tests
             Assert.Equal(1, r.R2, 9);
             Assert.Equal(10, r.Predict(new double[] { 5 }), 9);
         }
+        [Fact]
+        public void MatrixInverseTimesTheMatrixIsTheIdentity()
+        {
+            Matrix m = new Matrix(new double[,] { { 4, 7, 2 }, { 3, 6, 1 }, { 2, 5, 3 } });
+            double[,] product = Matrix.Multiply(m.Inverse(), m).Elements;
+            for (int i = 0; i < 3; i++)
+                for (int j = 0; j < 3; j++)
+                    Assert.Equal(i == j ? 1 : 0, product[i, j], 9);
+            Assert.Equal(new double[,] { { 4, 3, 2 }, { 7, 6, 5 }, { 2, 1, 3 } }, Matrix.GetTranspose(m));
+        }
+
+        [Fact]
+        public void ASingularFitDoesNotThrow()
+        {
+            Regression r = new Regression(new double[] { 1, 2, 3 }, new double[,] { { 1, 2 }, { 2, 4 }, { 3, 6 } });
+            r.RegressLeastSquares();
+        }
     }
 }

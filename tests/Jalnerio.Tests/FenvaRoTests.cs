@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using FenvaRo;
+using Xunit;
+
+namespace Jalnerio.Tests
+{
+    public class FenvaRoTests
+    {
+        static double Close(string ticker, string date)
+        {
+            foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Yahoo_Price_Data", ticker + ".csv")))
+                if (line.StartsWith(date))
+                    return double.Parse(line.Split(',')[4], System.Globalization.CultureInfo.InvariantCulture);
+            throw new ArgumentException(date);
+        }
+
+        [Fact]
+        public void LoadingAWebSourceStoresTheTickersRowsOnce()
+        {
+            DataManager manager = Support.LoadedManager("IBM");
+            DataSourceDef source = manager.GetDataSource("Yahoo Price Data");
+            manager.LoadData(null, new string[] { "Yahoo Price Data" }, new string[] { "IBM" }, false, true, true, false);
+
+            object[,] rows = manager.GetData(source, "IBM", new DateTime(2009, 1, 1), new DateTime(2009, 12, 31), false, false);
+            Assert.Equal(File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Yahoo_Price_Data", "IBM.csv")).Length - 1, rows.GetLength(0));
+            Assert.Equal(new DateTime(2009, 1, 2), rows[0, 0]);
+            Assert.Equal("IBM", rows[0, 1]);
+            Assert.Equal(Close("IBM", "2009-01-02"), rows[0, 5]);
+        }
+
+        [Fact]
+        public void AWebSourceWithoutTheTickersFileStoresNothing()
+        {
+            DataManager manager = Support.LoadedManager("NOSUCH");
+            object[,] rows = manager.GetData(manager.GetDataSource("Yahoo Price Data"), "NOSUCH", new DateTime(1900, 1, 1), DateTime.Today, false, false);
+            Assert.Equal(0, rows.GetLength(0));
+        }
+
+        [Fact]
+        public void AQueryOnALoadOnDemandSourceFetchesTheTickerFirst()
+        {
+            Support.StartServer();
+            DataManager manager = new DataManager();
+            DataSourceDef source = manager.GetDataSource("Yahoo Dividend Data");
+            manager.DeleteAllDataFromSource(source.TableName);
+            Assert.True(manager.ShouldUpdate(source, "JNJ"));
+
+            QueryDef query = new QueryDef();
+            query.Source = source.Name;
+            query.Tickers = new string[] { "JNJ" };
+            query.Columns = new int[] { 0, 2 };
+            query.Start = new DateTime(2009, 1, 1);
+            query.End = new DateTime(2009, 6, 30);
+            object[,] result = manager.ExecuteQuery(new QueryDef[] { query });
+
+            Assert.Equal(2, result.GetLength(0));
+            Assert.Equal(new DateTime(2009, 5, 22), result[1, 0]);
+            Assert.Equal(0.49, result[1, 1]);
+            Assert.False(manager.ShouldUpdate(source, "JNJ"));
+        }
+
+        [Fact]
+        public void ACustomSourceWithoutADateColumnLoadsOneRowPerTicker()
+        {
+            DataManager manager = new DataManager();
+            DataSourceDef source = Support.CustomSource(manager, "Ticker,Sector", -1, "Ticker,Sector", "IBM,Technology", "GE,Industrial");
+            manager.LoadData(null, new string[] { source.Name }, new string[] { "" }, false, true, true, false);
+            manager.LoadData(null, new string[] { source.Name }, new string[] { "" }, false, true, true, false);
+
+            object[,] rows = manager.GetData(source, "GE", new int[] { 0, 1 }, true, false);
+            Assert.Equal(2, rows.GetLength(0));
+            Assert.Equal("Sector", rows[0, 1]);
+            Assert.Equal("Industrial", rows[1, 1]);
+        }
+
+        [Fact]
+        public void PortfolioReturnsComeFromThePriceSource()
+        {
+            DataManager manager = Support.LoadedManager("IBM", "GE");
+            ReturnsCalculator calc = new ReturnsCalculator(null, manager, manager.GetDataSource("Yahoo Price Data"), manager.GetDataSource("Yahoo Company Data"),
+                5, new int[] { 2 }, new DateTime(2009, 1, 5), new DateTime(2009, 1, 7), new DateTime(2009, 1, 7));
+            double ibm5 = Close("IBM", "2009-01-05"), ibm6 = Close("IBM", "2009-01-06"), ibm7 = Close("IBM", "2009-01-07");
+            // buy 100 IBM at the close of the 5th, sell them at 1 above the close of the 7th
+            calc.SetTrades(new object[,] { { "2009-01-05", "IBM", 100.0, ibm5 }, { "2009-01-07", "IBM", -100.0, ibm7 + 1 } });
+            calc.SetFactors(new string[] { "IBM" });
+            calc.CalculateReturns();
+
+            DateSummary[] days = calc.GetSummary();
+            Assert.Equal(3, days.Length);
+            Assert.Equal(0, days[0].Profit, 6);
+            Assert.Equal(100 * (ibm6 - ibm5), days[1].Profit, 6);
+            Assert.Equal(100 * (ibm6 - ibm5) / (100 * ibm6), days[1].Return, 9);
+            Assert.Equal(100 * (ibm7 - ibm6) + 100, days[2].Profit, 6);
+            Assert.Equal(100 * (ibm7 - ibm5) + 100, calc.GetTotalProfit(), 6);
+            Assert.Equal(2, calc.Coefficients.Length);
+        }
+
+        [Fact]
+        public void FactorRegressionPutsTheInterceptFirst()
+        {
+            DataManager manager = Support.LoadedManager("SPY");
+            ReturnsCalculator calc = new ReturnsCalculator(null, manager, manager.GetDataSource("Yahoo Price Data"), manager.GetDataSource("Yahoo Company Data"),
+                5, new int[] { 2 }, new DateTime(2009, 2, 1), new DateTime(2009, 6, 30), new DateTime(2009, 6, 30));
+            calc.InputType = PortfolioDoctorInputType.Holdings;
+            calc.SetTrades(new object[,] { { "SPY", 1000.0 } });
+            calc.SetFactors(new string[] { "SPY" });
+            calc.CalculateReturns();
+
+            // a holding's daily return 1 - p0/p1 follows the factor's p1/p0 - 1 almost one for one
+            Assert.Equal(0, calc.Coefficients[0], 3);
+            Assert.InRange(calc.Coefficients[1], 0.95, 1.05);
+            Assert.True(calc.R2 > 0.99);
+        }
+
+        [Fact]
+        public void MetricTermsAndFunctions()
+        {
+            Metric metric = new Metric();
+            Term a = new Term(), b = new Term(), c = new Term();
+            metric.AddTerm(a);
+            metric.AddTerm(b);
+            metric.AddTerm(c);
+            metric.DeleteTerm(1);
+            metric.DeleteTerm(5);
+            Assert.Equal(new Term[] { a, c }, metric.GetTerms());
+            metric.DeleteTerm(a);
+            Assert.Equal(new Term[] { c }, metric.GetTerms());
+            Assert.Equal(new string[] { "AVERAGE", "STDEV", "SUM" }, Metric.GetMetricFunctions());
+        }
+    }
+}
