@@ -602,6 +602,7 @@ namespace FenbeVex
             "Data Source",
             "Ratio",
             "Spread",
+            "Technical",
             "Volume"});
             this.cboLowerType.Location = new System.Drawing.Point(6, 33);
             this.cboLowerType.Name = "cboLowerType";

@@ -934,6 +934,28 @@ namespace FenbeVex
             label = "";
             isBar = true;
             series = new object[m_Dates.Length];
+            label = "MACD(12,26)";
+
+            if (m_Close != null && m_XDates != null && m_Close.GetLength(0) == m_XDates.Length)
+            {
+                // 12 and 26 day exponential averages of the first ticker's close, both seeded
+                // with its first close; the bar is their difference.
+                double fast = 0;
+                double slow = 0;
+                for (int i = 0; i < m_Close.GetLength(0); i++)
+                {
+                    if (m_Close[i, 0] > 0)
+                    {
+                        fast = (fast == 0) ? m_Close[i, 0] : fast + (2.0 / 13.0) * (m_Close[i, 0] - fast);
+                        slow = (slow == 0) ? m_Close[i, 0] : slow + (2.0 / 27.0) * (m_Close[i, 0] - slow);
+                        series[i] = fast - slow;
+                    }
+                    if (m_Dates[i] >= dtpStart.Value && m_Dates[i] <= dtpEnd.Value)
+                    {
+                        points.Add(m_XDates[i], series[i] != null ? (double)series[i] : double.MaxValue);
+                    }
+                }
+            }
             return points;
         }
 
@@ -1641,7 +1663,7 @@ namespace FenbeVex
             if (usingTechnicals == true && m_TechnicalsPopulated == false)
             {
                 this.lblLowerOverlay.Text = "Indicator";
-                string[] items = new string[] { "Money Flow Index (MFI)", "RSI", "Williams %R" };
+                string[] items = new string[] { "MACD", "Money Flow Index (MFI)", "RSI", "Williams %R" };
                 this.cboLowerOverlay.Items.Clear();
                 for (int i = 0; i < items.Length; i++)
                 {

@@ -32,9 +32,17 @@ namespace ExcelHost
             object[] values = new object[parameters.Length];
             for (int i = 0; i < parameters.Length; i++)
                 values[i] = Convert.ChangeType(args[next + 1 + i], parameters[i].ParameterType, CultureInfo.InvariantCulture);
-            object result = command.Invoke(handler, values);
-            if (result is object[,])
-                Print((object[,])result, 0, 0);
+            try
+            {
+                object result = command.Invoke(handler, values);
+                if (result is object[,])
+                    Print((object[,])result, 0, 0);
+            }
+            catch (TargetInvocationException e)
+            {
+                // Excel reports a failed add-in call and goes on
+                Console.Error.WriteLine(args[next] + " failed: " + e.InnerException.Message);
+            }
 
             // run until the add-in's windows are closed
             Timer timer = new Timer();

@@ -670,7 +670,7 @@ namespace FenbeVex.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Profit")]
         public string PortfolioDoctorPerformanceMetric
         {
             get { return ((string)(this["PortfolioDoctorPerformanceMetric"])); }
