@@ -13,6 +13,18 @@ namespace FenbeVex.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono saves a setting that was never set as empty, so each one is set first.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in this.Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("100")]
         public int ChartTop
