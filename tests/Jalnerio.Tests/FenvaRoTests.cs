@@ -93,6 +93,7 @@ namespace Jalnerio.Tests
             Assert.Equal(100 * (ibm6 - ibm5) / (100 * ibm6), days[1].Return, 9);
             Assert.Equal(100 * (ibm7 - ibm6) + 100, days[2].Profit, 6);
             Assert.Equal(100 * (ibm7 - ibm5) + 100, calc.GetTotalProfit(), 6);
+            Assert.Equal(200, calc.GetTotalVolume());
             Assert.Equal(2, calc.Coefficients.Length);
         }
 
