@@ -11,12 +11,6 @@ namespace Jalnerio.Tests
 {
     public class FormsTests
     {
-        static GUIhandler Handler(Excel.Application app)
-        {
-            Support.StartServer();
-            return new GUIhandler(app, AppDomain.CurrentDomain.BaseDirectory);
-        }
-
         static void Select(ListBox list, string item)
         {
             list.ClearSelected();
@@ -26,7 +20,7 @@ namespace Jalnerio.Tests
         [Fact]
         public void TheDataManagerAddsSetsAndDeletesACustomSource()
         {
-            GUIhandler handler = Handler(Support.NewExcel());
+            GUIhandler handler = Support.Handler(Support.NewExcel());
             handler.ShowDataManagerForm();
             DataManagerForm form = Support.OpenForm<DataManagerForm>();
             DataManager manager = Support.Get<DataManager>(form, "m_DataManager");
@@ -86,7 +80,7 @@ namespace Jalnerio.Tests
         [Fact]
         public void TheDataLoaderLoadsACustomSourcesFiles()
         {
-            GUIhandler handler = Handler(Support.NewExcel());
+            GUIhandler handler = Support.Handler(Support.NewExcel());
             DataManager manager = Support.Get<DataManager>(handler, "m_DataManager");
             DataSourceDef source = Support.CustomSource(manager, "Date,Ticker,Value", 0, "Date,Ticker,Value", "2009-01-02,IBM,1.5", "2009-01-05,IBM,2.5");
             handler.ShowDataLoaderForm();
@@ -108,7 +102,7 @@ namespace Jalnerio.Tests
         public void TheChartPlotsBothTickersAndTheirRatio()
         {
             Support.LoadedManager("IBM", "GE");
-            Handler(Support.NewExcel()).ShowChart();
+            Support.Handler(Support.NewExcel()).ShowChart();
             Chart chart = Support.OpenForm<Chart>();
             Support.Get<ComboBox>(chart, "cboSource").SelectedItem = "Yahoo Price Data";
             Support.Get<ComboBox>(chart, "cboClose").SelectedItem = "Close";
@@ -135,7 +129,7 @@ namespace Jalnerio.Tests
         [Fact]
         public void TheDataExplorerShowsASourcesRows()
         {
-            GUIhandler handler = Handler(Support.NewExcel());
+            GUIhandler handler = Support.Handler(Support.NewExcel());
             DataManager manager = Support.Get<DataManager>(handler, "m_DataManager");
             DataSourceDef source = Support.CustomSource(manager, "Ticker,Sector", -1, "Ticker,Sector", "IBM,Technology", "GE,Industrial");
             manager.LoadData(null, new string[] { source.Name }, new string[] { "" }, false, true, true, false);
@@ -158,7 +152,7 @@ namespace Jalnerio.Tests
             Excel.Application app = Support.NewExcel();
             Support.Sheet(app).get_Range("A1", "D3").Value2 = new object[,] {
                 { new DateTime(2009, 1, 5), "IBM", 100.0, 85.0 }, { new DateTime(2009, 1, 5), "GE", -100.0, 16.0 }, { new DateTime(2009, 1, 5), "JNJ", 100.0, 59.0 } };
-            Handler(app).ShowPortfolioDoctorForm();
+            Support.Handler(app).ShowPortfolioDoctorForm();
             PortfolioDrForm form = Support.OpenForm<PortfolioDrForm>();
 
             Support.Get<TabControl>(form, "tcPortfolioDr").SelectedIndex = 1;

@@ -10,12 +10,6 @@ namespace Jalnerio.Tests
 {
     public class GUIhandlerTests
     {
-        static GUIhandler Handler(Excel.Application app)
-        {
-            Support.StartServer();
-            return new GUIhandler(app, AppDomain.CurrentDomain.BaseDirectory);
-        }
-
         static DataQueryForm QuickQuery(GUIhandler handler, string tickers, string start, string end)
         {
             handler.ShowQueryForm();
@@ -40,7 +34,7 @@ namespace Jalnerio.Tests
         {
             Excel.Application app = Support.NewExcel();
             Support.Sheet(app).get_Range("C5", Missing.Value).Select();
-            GUIhandler handler = Handler(app);
+            GUIhandler handler = Support.Handler(app);
             handler.ShowQueryForm();
             DataQueryForm form = Support.Get<DataQueryForm>(handler, "m_QueryForm");
             Assert.Equal("$C$5", form.txtAnchorCellQuick.Text);
@@ -58,7 +52,7 @@ namespace Jalnerio.Tests
             Support.LoadedManager("IBM");
             Excel.Application app = Support.NewExcel();
             Support.Sheet(app).get_Range("B2", Missing.Value).Select();
-            DataQueryForm form = QuickQuery(Handler(app), "IBM", "2009-01-05", "2009-01-09");
+            DataQueryForm form = QuickQuery(Support.Handler(app), "IBM", "2009-01-05", "2009-01-09");
             form.txtMaxRowsQuick.Text = "3";
             Support.Get<CheckBox>(form, "chkDescendingQuick").Checked = true;
             form.cboReturnsColumn.SelectedItem = "Close";
@@ -81,7 +75,7 @@ namespace Jalnerio.Tests
         {
             Support.LoadedManager("IBM", "GE");
             Excel.Application app = Support.NewExcel();
-            GUIhandler handler = Handler(app);
+            GUIhandler handler = Support.Handler(app);
             handler.ShowQueryForm();
             DataQueryForm form = Support.Get<DataQueryForm>(handler, "m_QueryForm");
             form.tcDataQuery.SelectedIndex = 1;
@@ -109,7 +103,7 @@ namespace Jalnerio.Tests
         public void AnEmptyTickerBoxFailsValidationAndWritesNothing()
         {
             Excel.Application app = Support.NewExcel();
-            DataQueryForm form = QuickQuery(Handler(app), "", "2009-01-05", "2009-01-09");
+            DataQueryForm form = QuickQuery(Support.Handler(app), "", "2009-01-05", "2009-01-09");
             Support.Click(form, "cmdRun");
 
             Assert.True(form.Visible);
@@ -124,7 +118,7 @@ namespace Jalnerio.Tests
             Support.LoadedManager("GE");
             Excel.Application app = Support.NewExcel();
             Support.Sheet(app).get_Range("A1", "D1").Value2 = new object[] { "Yahoo Price Data", "GE", "2009-01-05", new DateTime(2009, 1, 7) };
-            object[,] data = Handler(app).ESGETDATA("A1", "B1", "Date, Close", "C1", "D1", true);
+            object[,] data = Support.Handler(app).ESGETDATA("A1", "B1", "Date, Close", "C1", "D1", true);
 
             Assert.Equal(4, data.GetLength(0));
             Assert.Equal("Close", data[0, 1]);
@@ -135,7 +129,7 @@ namespace Jalnerio.Tests
         [Fact]
         public void UsageCountsAreSentAndResetOnTheThankYou()
         {
-            GUIhandler handler = Handler(Support.NewExcel());
+            GUIhandler handler = Support.Handler(Support.NewExcel());
             Support.Setting("UsageQueries", 0);
             Support.Setting("UsageLastPhoneHome", new DateTime(2000, 1, 1));
             handler.ShowQueryForm();
@@ -150,7 +144,7 @@ namespace Jalnerio.Tests
         [Fact]
         public void CheckForUpdatesComparesTheServersVersion()
         {
-            GUIhandler handler = Handler(Support.NewExcel());
+            GUIhandler handler = Support.Handler(Support.NewExcel());
             string said = Support.Answer(DialogResult.OK, () => handler.CheckForUpdates(true, true, true));
             Assert.Contains("latest version", said);
             Assert.True((DateTime)Support.Setting("LastUpdateCheck") > DateTime.Now.AddMinutes(-1));
@@ -159,7 +153,7 @@ namespace Jalnerio.Tests
         [Fact]
         public void AboutShowsTheAddInsVersion()
         {
-            Handler(Support.NewExcel()).ShowAboutForm();
+            Support.Handler(Support.NewExcel()).ShowAboutForm();
             AboutForm form = Support.OpenForm<AboutForm>();
             Assert.Contains(Support.Version, Support.Get<Label>(form, "lblVersion").Text);
             form.Close();

@@ -36,6 +36,15 @@ namespace Jalnerio.Tests
             Thread.Sleep(300);
         }
 
+        /// <summary>
+        /// The add-in as Excel creates it.
+        /// </summary>
+        public static FenbeVex.GUIhandler Handler(Excel.Application app)
+        {
+            StartServer();
+            return new FenbeVex.GUIhandler(app, AppDomain.CurrentDomain.BaseDirectory);
+        }
+
         public static Excel.Application NewExcel()
         {
             Excel.Application app = new Excel.Application();
