@@ -59,7 +59,7 @@ namespace Microsoft.Office.Interop.Excel
         }
     }
 
-    public class Workbooks : IEnumerable
+    public class Workbooks
     {
         private Application m_App;
         private List<Workbook> m_Books = new List<Workbook>();
@@ -68,10 +68,8 @@ namespace Microsoft.Office.Interop.Excel
 
         public Workbook this[object index]
         {
-            get { return index is int ? m_Books[(int)index - 1] : m_Books.Find(b => b.Name == (string)index); }
+            get { return m_Books.Find(b => b.Name == (string)index); }
         }
-
-        public int Count { get { return m_Books.Count; } }
 
         public Workbook Add(object template)
         {
@@ -80,8 +78,6 @@ namespace Microsoft.Office.Interop.Excel
             book.Activate();
             return book;
         }
-
-        public IEnumerator GetEnumerator() { return m_Books.GetEnumerator(); }
     }
 
     public interface _Workbook
@@ -126,10 +122,8 @@ namespace Microsoft.Office.Interop.Excel
 
         public object this[object index]
         {
-            get { return index is int ? m_Sheets[(int)index - 1] : m_Sheets.Find(s => s.Name == (string)index); }
+            get { return m_Sheets.Find(s => s.Name == (string)index); }
         }
-
-        public int Count { get { return m_Sheets.Count; } }
 
         internal Worksheet Create()
         {
@@ -153,7 +147,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public interface _Worksheet
     {
-        string Name { get; set; }
+        string Name { get; }
         Range get_Range(object Cell1, object Cell2);
     }
 
@@ -274,8 +268,6 @@ namespace Microsoft.Office.Interop.Excel
         public Worksheet Worksheet { get { return m_Sheet; } }
         public Range Cells { get { return this; } }
         public int Count { get { return m_Rows * m_Cols; } }
-        public int Row { get { return m_Row; } }
-        public int Column { get { return m_Col; } }
 
         /// <summary>
         /// The first cell's value as it is shown.

@@ -65,6 +65,8 @@ namespace Jalnerio.Tests
             Assert.Equal(Frequency.Monthly, stored.LoadFrequency);
             Assert.Equal(new int[] { 15, 9, 30 }, new int[] { stored.LoadDay, stored.LoadHour, stored.LoadMinute });
 
+            Support.Get<ToolStripMenuItem>(form, "mnuLoadData").PerformClick();
+            Support.OpenForm<DataLoaderForm>().Close();
             manager.LoadData(null, new string[] { name }, new string[] { "" }, false, true, true, false);
             Assert.Equal(1, manager.GetData(stored, "IBM", new int[] { 1 }, false, false).GetLength(0));
             Select(sources, name);
