@@ -82,11 +82,15 @@ namespace Jalnerio.Tests
         [Fact]
         public void TheDataLoaderLoadsACustomSourcesFiles()
         {
-            GUIhandler handler = Support.Handler(Support.NewExcel());
+            Excel.Application app = Support.NewExcel();
+            GUIhandler handler = Support.Handler(app);
             DataManager manager = Support.Get<DataManager>(handler, "m_DataManager");
             DataSourceDef source = Support.CustomSource(manager, "Date,Ticker,Value", 0, "Date,Ticker,Value", "2009-01-02,IBM,1.5", "2009-01-05,IBM,2.5");
             handler.ShowDataLoaderForm();
             DataLoaderForm form = Support.OpenForm<DataLoaderForm>();
+            form.ActiveControl = Support.Get<TextBox>(form, "txtTickers");
+            Support.Sheet(app).get_Range("B1", "B2").Select();
+            Assert.Equal("$B$1:$B$2", Support.Get<TextBox>(form, "txtTickers").Text);
             Select(Support.Get<ListBox>(form, "lstDataSources"), source.Name);
 
             string said = Support.Answer(DialogResult.OK, () =>
