@@ -198,6 +198,7 @@ namespace FenvaRo {
 				int row = 0;
 				int totalRows = m_Variables.Length * m_DataSources.Length;
 				foreach (string sourceName in m_DataSources) {
+					if (m_CancelLoad) { break; }
 					DataSourceDef source = GetDataSource(sourceName);
 					if (source != null) {
 						if (source.IsNative) {
@@ -1049,7 +1050,7 @@ namespace FenvaRo {
 			src.Columns = new string[] {"Date","Ticker","Open","High","Low","Close","Volume"};
 			src.DataRow = 1;
 			src.DateCol = 0;
-			src.Default = DataSourceDefaultType.Price;
+			src.Default = DataSourceDefaultType.None;
 			src.IsNative = true;
 			src.StartDate = new DateTime(1970, 1, 1);
 			src.TickerCol = 1;

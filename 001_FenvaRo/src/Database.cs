@@ -1014,7 +1014,7 @@ namespace FenvaRo
             string query = "";
 
             // Error check.
-            if (source.Columns.Length != values.Length + 1)
+            if (source.Columns.Length != values.Length)
                 return query;
 
             query = "UPDATE " + source.TableName + " SET ";

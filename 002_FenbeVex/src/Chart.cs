@@ -190,57 +190,57 @@ namespace FenbeVex
                             // wrong arrays.
                             for (int ticker = 0; ticker < m_Tickers.Length; ticker++)
                             {
-                                if (findOpen && data.GetLength(1) > column && data[i, column] != null)
+                                if (findOpen && data.GetLength(1) > column)
                                 {
                                     // A cell that is not a double leaves the array entry at 0. The
                                     // plotting code treats a close of 0 or less as no data and
                                     // draws a gap there.
-                                    if (data[i, column].GetType() == typeof(double))
+                                    if (data[i, column] is double)
                                     {
                                         m_Open[i, ticker] = (double)data[i, column];
                                     }
                                     column++;
                                 }
 
-                                if (findHigh && data.GetLength(1) > column && data[i, column] != null)
+                                if (findHigh && data.GetLength(1) > column)
                                 {
-                                    if (data[i, column].GetType() == typeof(double))
+                                    if (data[i, column] is double)
                                     {
                                         m_High[i, ticker] = (double)data[i, column];
                                     }
                                     column++;
                                 }
 
-                                if (findLow && data.GetLength(1) > column && data[i, column] != null)
+                                if (findLow && data.GetLength(1) > column)
                                 {
-                                    if (data[i, column].GetType() == typeof(double))
+                                    if (data[i, column] is double)
                                     {
                                         m_Low[i, ticker] = (double)data[i, column];
                                     }
                                     column++;
                                 }
 
-                                if (findClose && data.GetLength(1) > column && data[i, column] != null)
+                                if (findClose && data.GetLength(1) > column)
                                 {
-                                    if (data[i, column].GetType() == typeof(double))
+                                    if (data[i, column] is double)
                                     {
                                         m_Close[i, ticker] = (double)data[i, column];
                                     }
                                     column++;
                                 }
 
-                                if (findVolume && data.GetLength(1) > column && data[i, column] != null)
+                                if (findVolume && data.GetLength(1) > column)
                                 {
-                                    if (data[i, column].GetType() == typeof(double))
+                                    if (data[i, column] is double)
                                     {
                                         m_Volume[i, ticker] = (double)data[i, column];
                                     }
                                     column++;
                                 }
 
-                                if (findAdd && data.GetLength(1) > column && data[i, column] != null)
+                                if (findAdd && data.GetLength(1) > column)
                                 {
-                                    if (data[i, column].GetType() == typeof(double))
+                                    if (data[i, column] is double)
                                     {
                                         m_Additional[i, ticker] = (double)data[i, column];
                                     }
@@ -264,6 +264,8 @@ namespace FenbeVex
         /// </summary>
         private void PlotUpper()
         {
+            // With no tickers GetData kept the last arrays, so the last chart stays as drawn.
+            if (m_Tickers == null && m_Dates != null) { return; }
             GraphPane gp = chtUpper.GraphPane;
             gp.CurveList.Clear();
 
@@ -865,7 +867,7 @@ namespace FenbeVex
             {
                 if (m_Dates[i] >= dtpStart.Value && m_Dates[i] <= dtpEnd.Value)
                 {
-                    if (i >= periods - 1 && periods > 0)
+                    if (i >= periods && periods > 0)
                     {
                         double up = 0;
                         double down = 0;

@@ -2052,6 +2052,7 @@ namespace FenbeVex
                     result[7] = summary[i].Volume;
                     result[8] = Math.Round(summary[i].ValueTraded, 2);
 
+                    Array.Resize(ref result, grdReturns.Columns.Count);
                     grdReturns.Rows.Add(result);
                 }
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using FenvaRo;
 using Xunit;
 
@@ -7,7 +8,7 @@ namespace Jalnerio.Tests
 {
     public class FenvaRoTests
     {
-        static double Close(string ticker, string date)
+        internal static double Close(string ticker, string date)
         {
             foreach (string line in File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "Yahoo_Price_Data", ticker + ".csv")))
                 if (line.StartsWith(date))
@@ -72,6 +73,46 @@ namespace Jalnerio.Tests
             Assert.Equal(2, rows.GetLength(0));
             Assert.Equal("Sector", rows[0, 1]);
             Assert.Equal("Industrial", rows[1, 1]);
+        }
+
+        class StopAtFirstTicker : IProgressForm
+        {
+            public DataManager Manager;
+            public void UpdateProgress(int progress) { Manager.StopDataLoad(); }
+            public void DownloadComplete() { }
+            public void DownloadAborted() { }
+        }
+
+        [Fact]
+        public void StopEndsTheWholeLoad()
+        {
+            Support.StartServer();
+            DataManager manager = new DataManager();
+            DataSourceDef custom = Support.CustomSource(manager, "Ticker,Sector", -1, "Ticker,Sector", "IBM,Technology");
+            manager.LoadData(new StopAtFirstTicker { Manager = manager }, new string[] { "Yahoo Price Data", custom.Name }, new string[] { "IBM", "GE" }, false, true, true, false);
+            Assert.Equal(0, manager.GetData(custom, "IBM", new int[] { 1 }, false, false).GetLength(0));
+        }
+
+        [Fact]
+        public void ReloadingAChangedCustomFileUpdatesItsRow()
+        {
+            DataManager manager = new DataManager();
+            DataSourceDef source = Support.CustomSource(manager, "Date,Ticker,Close", 0, "Date,Ticker,Close", "2009-01-07,ACME,11.05", "2009-01-08,ACME,11.20");
+            manager.LoadData(null, new string[] { source.Name }, new string[] { "" }, false, true, true, false);
+            File.WriteAllLines(source.Files[0], new string[] { "Date,Ticker,Close", "2009-01-07,ACME,11.05", "2009-01-08,ACME,12.34" });
+            manager.LoadData(null, new string[] { source.Name }, new string[] { "" }, false, true, true, false);
+
+            object[,] rows = manager.GetData(source, "ACME", new DateTime(2009, 1, 1), new DateTime(2009, 1, 31), false, false);
+            Assert.Equal(2, rows.GetLength(0));
+            Assert.Equal("12.34", rows[1, 2].ToString());
+        }
+
+        [Fact]
+        public void ANewDatabaseHasOneDefaultPriceSource()
+        {
+            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Jalnerio", "data.db"));
+            DataManager manager = new DataManager();
+            Assert.Equal(new string[] { "Yahoo Price Data" }, manager.GetDataSourceNames().Where(name => manager.GetDataSource(name).Default == DataSourceDefaultType.Price));
         }
 
         [Fact]

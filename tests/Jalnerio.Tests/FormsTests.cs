@@ -133,6 +133,43 @@ namespace Jalnerio.Tests
         }
 
         [Fact]
+        public void TheChartsMoneyFlowIndexMissingTickerAndEmptyBox()
+        {
+            Support.LoadedManager("IBM", "GE");
+            Support.Handler(Support.NewExcel()).ShowChart();
+            Chart chart = Support.OpenForm<Chart>();
+            Support.Get<ComboBox>(chart, "cboSource").SelectedItem = "Yahoo Price Data";
+            foreach (string field in new string[] { "High", "Low", "Close", "Volume" })
+                Support.Get<ComboBox>(chart, "cbo" + field).SelectedItem = field;
+            Support.Get<ComboBox>(chart, "cboLowerType").SelectedItem = "Technical";
+            Support.Get<ComboBox>(chart, "cboLowerOverlay").SelectedItem = "Money Flow Index (MFI)";
+            Support.Get<TextBox>(chart, "txtLowerValue1").Text = "14";
+            Support.Get<DateTimePicker>(chart, "dtpStart").Value = new DateTime(2009, 1, 1);
+            Support.Get<DateTimePicker>(chart, "dtpEnd").Value = new DateTime(2009, 6, 30);
+            TextBox tickers = Support.Get<TextBox>(chart, "txtTickers");
+            tickers.Text = "IBM";
+            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+
+            ZedGraph.IPointList mfi = Support.Get<ZedGraph.ZedGraphControl>(chart, "chtLower").GraphPane.CurveList[0].Points;
+            int days = Support.Get<DateTime[]>(chart, "m_Dates").Length;
+            Assert.Equal(days, mfi.Count);
+            for (int i = 0; i < days; i++)
+                Assert.True(i < 14 ? mfi[i].Y == double.MaxValue : mfi[i].Y >= 0 && mfi[i].Y <= 100);
+
+            tickers.Text = "IBM,XYZ,GE";
+            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+            DateTime[] dates = Support.Get<DateTime[]>(chart, "m_Dates");
+            double[,] close = Support.Get<double[,]>(chart, "m_Close");
+            for (int i = 0; i < dates.Length; i++)
+                Assert.Equal(FenvaRoTests.Close("GE", dates[i].ToString("yyyy-MM-dd")), close[i, 2]);
+
+            tickers.Text = "";
+            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+            Assert.Equal(3, Support.Get<ZedGraph.ZedGraphControl>(chart, "chtUpper").GraphPane.CurveList.Count);
+            chart.Close();
+        }
+
+        [Fact]
         public void TheDataExplorerShowsASourcesRows()
         {
             GUIhandler handler = Support.Handler(Support.NewExcel());
@@ -185,6 +222,37 @@ namespace Jalnerio.Tests
             DataGridView factors = Support.Get<DataGridView>(form, "grdFactors");
             Assert.Equal("Intercept", factors.Rows[0].Cells[0].Value);
             Assert.Equal("SPY", factors.Rows[1].Cells[0].Value);
+            form.Close();
+        }
+
+        [Fact]
+        public void ThePortfolioDoctorRunsHoldingsTypedIntoTheGrid()
+        {
+            Support.LoadedManager("IBM", "GE", "JNJ");
+            Support.Handler(Support.NewExcel()).ShowPortfolioDoctorForm();
+            PortfolioDrForm form = Support.OpenForm<PortfolioDrForm>();
+            Support.Get<RadioButton>(form, "rdoPortfolio").Checked = true;
+            DataGridView input = Support.Get<DataGridView>(form, "grdInput");
+            input.Rows.Add("IBM", 100.0);
+            input.Rows.Add("GE", -100.0);
+            input.Rows.Add("JNJ", 100.0);
+            Support.Call(form, "cboDataSourcesPrice_Click", null, EventArgs.Empty);
+            form.cboDataSourcesPrice.SelectedItem = "Yahoo Price Data";
+            Support.Get<ListBox>(form, "lstPrice").SelectedItem = "Close";
+            Support.Call(form, "cboDataSourcesClassification_Click", null, EventArgs.Empty);
+            form.cboDataSourcesClassification.SelectedItem = "Yahoo Company Data";
+            Support.Get<ListBox>(form, "lstClassifications").SelectedItem = "Sector";
+            Support.Get<DateTimePicker>(form, "dtpStart").Value = new DateTime(2009, 1, 5);
+            Support.Get<DateTimePicker>(form, "dtpEnd").Value = new DateTime(2009, 3, 31);
+            Support.Click(form, "cmdRun");
+
+            DataGridView returns = Support.Get<DataGridView>(form, "grdReturns");
+            Assert.Equal(new DateTime(2009, 1, 6), returns.Rows[1].Cells[0].Value);
+            double profit = 0;
+            foreach (var holding in new[] { Tuple.Create("IBM", 100), Tuple.Create("GE", -100), Tuple.Create("JNJ", 100) })
+                profit += holding.Item2 * (FenvaRoTests.Close(holding.Item1, "2009-01-06") - FenvaRoTests.Close(holding.Item1, "2009-01-05"));
+            Assert.Equal(Math.Round(profit, 2), (double)returns.Rows[1].Cells[1].Value, 6);
+            Assert.Equal(62, returns.Rows.Count);
             form.Close();
         }
     }
