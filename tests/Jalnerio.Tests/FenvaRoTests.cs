@@ -110,9 +110,20 @@ namespace Jalnerio.Tests
         [Fact]
         public void ANewDatabaseHasOneDefaultPriceSource()
         {
-            File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Jalnerio", "data.db"));
-            DataManager manager = new DataManager();
-            Assert.Equal(new string[] { "Yahoo Price Data" }, manager.GetDataSourceNames().Where(name => manager.GetDataSource(name).Default == DataSourceDefaultType.Price));
+            // the user's database (made here if there is none) is set aside and put back after
+            new DataManager();
+            string db = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Jalnerio", "data.db");
+            File.Move(db, db + ".kept");
+            try
+            {
+                DataManager manager = new DataManager();
+                Assert.Equal(new string[] { "Yahoo Price Data" }, manager.GetDataSourceNames().Where(name => manager.GetDataSource(name).Default == DataSourceDefaultType.Price));
+            }
+            finally
+            {
+                File.Delete(db);
+                File.Move(db + ".kept", db);
+            }
         }
 
         [Fact]
