@@ -104,19 +104,36 @@ namespace Jalnerio.Tests
             form.Close();
         }
 
-        [Fact]
-        public void TheChartPlotsBothTickersAndTheirRatio()
+        /// <summary>
+        /// The chart as ShowChart opens it, reading Yahoo Price Data over the given dates.
+        /// </summary>
+        static Chart OpenChart(DateTime start, DateTime end)
         {
             Support.LoadedManager("IBM", "GE");
             Support.Handler(Support.NewExcel()).ShowChart();
             Chart chart = Support.OpenForm<Chart>();
             Support.Get<ComboBox>(chart, "cboSource").SelectedItem = "Yahoo Price Data";
+            Support.Get<DateTimePicker>(chart, "dtpStart").Value = start;
+            Support.Get<DateTimePicker>(chart, "dtpEnd").Value = end;
+            return chart;
+        }
+
+        /// <summary>
+        /// Types the tickers into the chart's box and presses Enter.
+        /// </summary>
+        static void EnterTickers(Chart chart, string tickers)
+        {
+            Support.Get<TextBox>(chart, "txtTickers").Text = tickers;
+            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+        }
+
+        [Fact]
+        public void TheChartPlotsBothTickersAndTheirRatio()
+        {
+            Chart chart = OpenChart(new DateTime(2009, 1, 2), new DateTime(2009, 1, 30));
             Support.Get<ComboBox>(chart, "cboClose").SelectedItem = "Close";
             Support.Get<ComboBox>(chart, "cboLowerType").SelectedItem = "Ratio";
-            Support.Get<DateTimePicker>(chart, "dtpStart").Value = new DateTime(2009, 1, 2);
-            Support.Get<DateTimePicker>(chart, "dtpEnd").Value = new DateTime(2009, 1, 30);
-            Support.Get<TextBox>(chart, "txtTickers").Text = "IBM, GE";
-            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+            EnterTickers(chart, "IBM, GE");
 
             DateTime[] dates = Support.Get<DateTime[]>(chart, "m_Dates");
             double[,] close = Support.Get<double[,]>(chart, "m_Close");
@@ -135,20 +152,13 @@ namespace Jalnerio.Tests
         [Fact]
         public void TheChartsMoneyFlowIndexMissingTickerAndEmptyBox()
         {
-            Support.LoadedManager("IBM", "GE");
-            Support.Handler(Support.NewExcel()).ShowChart();
-            Chart chart = Support.OpenForm<Chart>();
-            Support.Get<ComboBox>(chart, "cboSource").SelectedItem = "Yahoo Price Data";
+            Chart chart = OpenChart(new DateTime(2009, 1, 1), new DateTime(2009, 6, 30));
             foreach (string field in new string[] { "High", "Low", "Close", "Volume" })
                 Support.Get<ComboBox>(chart, "cbo" + field).SelectedItem = field;
             Support.Get<ComboBox>(chart, "cboLowerType").SelectedItem = "Technical";
             Support.Get<ComboBox>(chart, "cboLowerOverlay").SelectedItem = "Money Flow Index (MFI)";
             Support.Get<TextBox>(chart, "txtLowerValue1").Text = "14";
-            Support.Get<DateTimePicker>(chart, "dtpStart").Value = new DateTime(2009, 1, 1);
-            Support.Get<DateTimePicker>(chart, "dtpEnd").Value = new DateTime(2009, 6, 30);
-            TextBox tickers = Support.Get<TextBox>(chart, "txtTickers");
-            tickers.Text = "IBM";
-            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+            EnterTickers(chart, "IBM");
 
             ZedGraph.IPointList mfi = Support.Get<ZedGraph.ZedGraphControl>(chart, "chtLower").GraphPane.CurveList[0].Points;
             int days = Support.Get<DateTime[]>(chart, "m_Dates").Length;
@@ -156,15 +166,13 @@ namespace Jalnerio.Tests
             for (int i = 0; i < days; i++)
                 Assert.True(i < 14 ? mfi[i].Y == double.MaxValue : mfi[i].Y >= 0 && mfi[i].Y <= 100);
 
-            tickers.Text = "IBM,XYZ,GE";
-            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+            EnterTickers(chart, "IBM,XYZ,GE");
             DateTime[] dates = Support.Get<DateTime[]>(chart, "m_Dates");
             double[,] close = Support.Get<double[,]>(chart, "m_Close");
             for (int i = 0; i < dates.Length; i++)
                 Assert.Equal(FenvaRoTests.Close("GE", dates[i].ToString("yyyy-MM-dd")), close[i, 2]);
 
-            tickers.Text = "";
-            Support.Call(chart, "txtTickers_KeyDown", null, new KeyEventArgs(Keys.Return));
+            EnterTickers(chart, "");
             Assert.Equal(3, Support.Get<ZedGraph.ZedGraphControl>(chart, "chtUpper").GraphPane.CurveList.Count);
             chart.Close();
         }
