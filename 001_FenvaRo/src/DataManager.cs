@@ -193,6 +193,7 @@ namespace FenvaRo {
 		/// Method to load asynchronously.
 		/// </summary>
 		private void LoadData() {
+			m_CancelLoad = false;
 			if (m_DataSources != null) {
 				DownloadManager dlManager = new DownloadManager(m_App, m_StartPath);
 				int row = 0;
@@ -234,7 +235,7 @@ namespace FenvaRo {
 				}
 			}
 			if (m_LoaderForm != null) { m_LoaderForm.DownloadComplete(); }
-			if (m_WorkerThread != null) { m_WorkerThread.Abort(); m_WorkerThread.Join(); m_WorkerThread = null; }
+			if (m_WorkerThread == Thread.CurrentThread) { m_WorkerThread = null; }
 		}
 
 		/// <summary>
@@ -365,7 +366,7 @@ namespace FenvaRo {
 								}
 							}
 							dataArray.Add(data);
-							if (query.AdditionalColumn != string.Empty && queries[0].AdditionalColumn != "(none)") {
+							if (query.AdditionalColumn != string.Empty && query.AdditionalColumn != "(none)") {
 								if (query.AdditionalReturn || query.AdditionalLogReturn || query.AdditionalChange) {
 									object[,] addlData = m_Database.GetAdditionalData(source, tmpTicker, query, dates);
 									if (addlData != null) { dataArray.Add(addlData); }
@@ -619,6 +620,9 @@ namespace FenvaRo {
 		/// <returns>Whether or not to update data.</returns>
 		public bool ShouldUpdate(DataSourceDef source, string ticker) {
 			bool retVal = false;
+			// A background load ends first, so a load on demand does not set its fields under it.
+			Thread worker = m_WorkerThread;
+			if (worker != null && worker != Thread.CurrentThread) { worker.Join(); }
 			if (source.LoadOnDemand && m_Database != null) {
 				DateTime lastDownload = m_Database.GetLastDownloadDate(source, ticker);
 				if (source.LoadFrequency == Frequency.Daily) {

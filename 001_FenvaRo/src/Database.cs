@@ -404,11 +404,11 @@ namespace FenvaRo
                             {
                                 double d = 0;
                                 // DateTime.Parse throws when a row's date cell does not parse.
-                                // With a dates list, an unmatched date leaves its row null, and
-                                // ToString on that null cell throws before this point.
-                                DateTime dtm = DateTime.Parse(temp[i, 0].ToString());
+                                // With a dates list, an unmatched date leaves its row null; the
+                                // row keeps its date from the list and gets NaN values.
+                                DateTime dtm = (temp[i, 0] == null) ? dates[i] : DateTime.Parse(temp[i, 0].ToString());
 
-                                if (double.TryParse(temp[i, 1].ToString(), out d))
+                                if (double.TryParse(Convert.ToString(temp[i, 1]), out d))
                                 {
                                     // Rows outside Start..End still update d_prev below but add no
                                     // output. A row just before the range therefore feeds the
@@ -615,10 +615,16 @@ namespace FenvaRo
             // The shared connection is opened and closed around every command. Each call therefore
             // stands alone and leaves the connection closed for the adapter-based queries.
             m_Connection.Open();
-            command.ExecuteNonQuery();
-            m_Connection.Close();
+            try
+            {
+                command.ExecuteNonQuery();
+            }
+            finally
+            {
+                m_Connection.Close();
 
-            command.Dispose();
+                command.Dispose();
+            }
         }
 
         /// <summary>
@@ -633,23 +639,28 @@ namespace FenvaRo
 
             command.CommandType = CommandType.Text;
             // All queries run in one transaction on one open connection, which batches many
-            // inserts into a single commit. If a query throws, execution skips both END
-            // TRANSACTION and Close.
-            command.CommandText = "BEGIN TRANSACTION T1;";
-            command.ExecuteNonQuery();
-
-            foreach (string query in queries)
+            // inserts into a single commit. If a query throws, closing the connection rolls the
+            // transaction back.
+            try
             {
-                command.CommandText = query;
-                command.ExecuteNonQuery(); 
+                command.CommandText = "BEGIN TRANSACTION T1;";
+                command.ExecuteNonQuery();
+
+                foreach (string query in queries)
+                {
+                    command.CommandText = query;
+                    command.ExecuteNonQuery(); 
+                }
+
+                command.CommandText = "END TRANSACTION T1;";
+                command.ExecuteNonQuery();           
             }
+            finally
+            {
+                m_Connection.Close();
 
-            command.CommandText = "END TRANSACTION T1;";
-            command.ExecuteNonQuery();           
-
-            m_Connection.Close();
-
-            command.Dispose();
+                command.Dispose();
+            }
         }
         
         /// <summary>
@@ -904,10 +915,10 @@ namespace FenvaRo
             {
                 // Check for values already existing in db.
                 string query = "SELECT * FROM " + source.TableName
-                    + " WHERE Ticker='" + Escape(values[source.TickerCol]) + "'";
+                    + " WHERE " + source.Columns[source.TickerCol] + "='" + Escape(values[source.TickerCol]) + "'";
 
                 if (source.DateCol > -1)
-                    query += " AND Date='" + Escape(values[source.DateCol]) + "';";
+                    query += " AND " + source.Columns[source.DateCol] + "='" + Escape(values[source.DateCol]) + "';";
                 
                 DataTable results = null;
                 ExecuteQuery(query, out results);

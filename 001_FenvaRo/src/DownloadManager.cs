@@ -27,7 +27,7 @@ namespace FenvaRo {
 		public static string DataServerUrl {
 			get {
 				string url = ConfigurationManager.AppSettings["DataServerUrl"];
-				return (url == null || url == string.Empty) ? "http://www.jalnerio.example/" : url;
+				return (url == null || url == string.Empty) ? "https://www.jalnerio.example/" : url;
 			}
 		}
 

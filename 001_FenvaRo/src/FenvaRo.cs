@@ -206,9 +206,10 @@ namespace FenvaRo
 							if ((currDate >= nextTrade) && (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType))
 							{
 								// Trades are credited in the window after the previous price date
-								// up to the current one. Trades dated on non-price days, such as
-								// weekends, are therefore picked up on the next price day.
-								DateTime lastPriceDate = currDate;
+								// up to the current one, and on the first price row every trade up
+								// to it. Trades dated on non-price days, such as weekends, are
+								// therefore picked up on the next price day.
+								DateTime lastPriceDate = DateTime.MinValue;
 								if ((i > 0) && (prices[i-1,0].GetType() == typeof(DateTime)))
 								{
 									lastPriceDate = (DateTime)prices[i-1,0];
@@ -528,9 +529,9 @@ namespace FenvaRo
 
 		public void SetTrades(object[,] trades)
 		{
-			// Rows need at least two columns. In trades mode the layout is date, ticker, quantity,
-			// price. In shares mode it is ticker, quantity.
-			if ((null != trades) && (2 <= trades.GetLength(1)))
+			// Rows need four columns in trades mode, whose layout is date, ticker, quantity, price,
+			// and two in shares mode: ticker, quantity.
+			if ((null != trades) && ((PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType ? 4 : 2) <= trades.GetLength(1)))
 			{
 				ArrayList tl = new ArrayList();
 				

@@ -295,11 +295,11 @@ namespace FenbeVex
                     // plot all the points in the series
                     for (int i = 0; i < m_Dates.Length; i++)
                     {
-                        bool percent = chkUpperPercentage.Checked;
+                        bool percent = chkUpperPercentage.Checked && startIndex > -1 && m_Close[startIndex, ticker] > 0;
 
                         double val = (double)m_Close[i, ticker];
                         // If no row reaches the start date, or the base close is 0 or less, raw
-                        // prices are plotted even in percentage mode.
+                        // prices are plotted even in percentage mode, high, low and open too.
                         if (percent && startIndex > -1 && m_Close[startIndex, ticker] > 0)
                         {
                             val = (m_Close[i, ticker] / m_Close[startIndex, ticker]) - 1;
@@ -472,6 +472,8 @@ namespace FenbeVex
             // use 45.
             gp1.YAxis.MinSpace = Math.Max(space1, space2);
             gp2.YAxis.MinSpace = Math.Max(space1, space2);
+            g.Dispose();
+            bitmap.Dispose();
         }
       
         /// <summary>
@@ -656,7 +658,7 @@ namespace FenbeVex
                 double ratio = 1.0;
                 // The ratio comes from the box that lblLowerPeriods labels "Ratio" when the lower
                 // type is Spread.
-                double.TryParse(txtLowerPeriods.Text, out ratio);
+                if (!double.TryParse(txtLowerPeriods.Text, out ratio)) { ratio = 1.0; }
 
                 label = m_Tickers[0] + " * " + ratio.ToString() + " - " + m_Tickers[1];
                 if (m_XDates != null && m_Close.GetLength(1) > 1 && m_Close.GetLength(0) == m_XDates.Length)
@@ -698,7 +700,7 @@ namespace FenbeVex
             series = new object[m_Dates.Length];
 
             int periods = 14;
-            int.TryParse(txtLowerValue1.Text, out periods);
+            if (!int.TryParse(txtLowerValue1.Text, out periods)) { periods = 14; }
             label = "RSI(" + periods.ToString() + ")";
 
             if (m_Close != null && m_XDates != null && m_Close.GetLength(0) == m_XDates.Length)
@@ -796,7 +798,7 @@ namespace FenbeVex
             series = new object[m_Dates.Length];
 
             int periods = 14;
-            int.TryParse(txtLowerValue1.Text, out periods);
+            if (!int.TryParse(txtLowerValue1.Text, out periods)) { periods = 14; }
             label = "Williams %R(" + periods.ToString() + ")";
 
             for (int i = 0; i < m_Dates.Length; i++)
@@ -860,7 +862,7 @@ namespace FenbeVex
             series = new object[m_Dates.Length];
 
             int periods = 14;
-            int.TryParse(txtLowerValue1.Text, out periods);
+            if (!int.TryParse(txtLowerValue1.Text, out periods)) { periods = 14; }
             label = "MFI(" + periods.ToString() + ")";
 
             for (int i = 0; i < m_Dates.Length; i++)

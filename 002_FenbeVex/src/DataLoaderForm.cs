@@ -318,6 +318,7 @@ namespace FenbeVex
             m_DataManager.LoadData(this, dataSources, tickers, false, chkUpdateOnly.Checked, chkDetectSplits.Checked, true);
 
             m_Timer.Interval = 500;
+            m_Timer.Tick -= new EventHandler(Timer_Tick);
             m_Timer.Tick +=new EventHandler(Timer_Tick);
             m_Timer.Start();
         }
@@ -588,8 +589,8 @@ namespace FenbeVex
             {
                 ((Excel.Application)m_App).SheetSelectionChange -= EventDel_SelectionChange;
             }
-            Properties.Settings.Default.DataLoaderFormTop = Top;
-            Properties.Settings.Default.DataLoaderFormLeft = Left;
+            Properties.Settings.Default.DataLoaderFormTop = RestoreBounds.Top;
+            Properties.Settings.Default.DataLoaderFormLeft = RestoreBounds.Left;
             Properties.Settings.Default.Save();
         }
     }

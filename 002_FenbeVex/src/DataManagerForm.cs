@@ -294,9 +294,9 @@ namespace FenbeVex
         private void DataManagerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // These are the values read back in DataManagerForm_Load.
-            Properties.Settings.Default.DataManagerFormHeight = this.Height;
-            Properties.Settings.Default.DataManagerFormLeft = this.Left;
-            Properties.Settings.Default.DataManagerFormTop = this.Top;
+            Properties.Settings.Default.DataManagerFormHeight = this.RestoreBounds.Height;
+            Properties.Settings.Default.DataManagerFormLeft = this.RestoreBounds.Left;
+            Properties.Settings.Default.DataManagerFormTop = this.RestoreBounds.Top;
         }
     }
 }

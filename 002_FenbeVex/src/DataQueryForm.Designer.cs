@@ -542,7 +542,7 @@ namespace FenbeVex
             // 
             // cmdAdd
             // 
-            this.cmdAdd.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.cmdAdd.DialogResult = System.Windows.Forms.DialogResult.None;
             this.cmdAdd.Location = new System.Drawing.Point(106, 162);
             this.cmdAdd.Name = "cmdAdd";
             this.cmdAdd.Size = new System.Drawing.Size(23, 23);

@@ -107,7 +107,7 @@ namespace FenbeVex
 				int[] dataSelectedCols = (int[])m_SelectedColumns[sourceIdx];
 				for (int colIdx = 0; colIdx < dataSelectedCols.Length; colIdx++)
 				{
-					headerString += source.Columns[colIdx];
+					headerString += source.Columns[dataSelectedCols[colIdx]];
 					if (colIdx < dataSelectedCols.Length - 1 || sourceIdx < m_Sources.Count - 1)
 					{
 						headerString += ",";
@@ -1007,7 +1007,7 @@ namespace FenbeVex
 				{
 					item = item + "s";
 				}
-				if (this.chkRecent.Checked)
+				if (q.Recent)
 				{
 					item = item + ", recent";
 				}
@@ -1067,6 +1067,7 @@ namespace FenbeVex
 								dates += ",";
 							}
 						}
+						this.txtSpecDates.Text = dates;
 					}
 					else
 					{
@@ -1421,12 +1422,12 @@ namespace FenbeVex
 
 			if (sources != null)
 			{
-				// The trailing '|' also produces an empty name here. Only names GetDataSource
-				// resolves are added.
+				// The trailing '|' also produces an empty name here, which is skipped. A name
+				// that no longer resolves keeps its place until its columns and flag are read.
 				foreach (string s in sources)
 				{
 					FenvaRo.DataSourceDef source = this.m_DataManager.GetDataSource(s);
-					if (source != null)
+					if (s != String.Empty)
 					{
 						this.m_Sources.Add(source);
 					}
@@ -1477,6 +1478,16 @@ namespace FenbeVex
 							this.m_Recent.Add(recent);
 						}
 					}
+				}
+			}
+
+			for (int i = this.m_Sources.Count - 1; i >= 0; i--)
+			{
+				if (this.m_Sources[i] == null)
+				{
+					this.m_Sources.RemoveAt(i);
+					this.m_SelectedColumns.RemoveAt(i);
+					this.m_Recent.RemoveAt(i);
 				}
 			}
 
@@ -1556,7 +1567,7 @@ namespace FenbeVex
 						{
 							item = item + "s";
 						}
-						if (this.chkRecent.Checked)
+						if ((bool)this.m_Recent[i])
 						{
 							item = item + ", recent";
 						}

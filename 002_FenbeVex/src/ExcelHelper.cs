@@ -69,10 +69,9 @@ namespace FenbeVex
                 {
                     rval = rval + rng.Text.ToString() + separator;
                 }
-                // Drops only the last character, so a separator longer than one character leaves
-                // part of its final copy. An empty range makes Substring throw, and the result
+                // Drops the final separator. An empty range makes Substring throw, and the result
                 // stays empty.
-                rval = rval.Substring(0, rval.Length - 1);
+                rval = rval.Substring(0, rval.Length - separator.Length);
             }
             catch { }
 
@@ -87,14 +86,16 @@ namespace FenbeVex
 		}
 	
 		/// <summary>
-		/// Excel returns a 1-based array; the copy is 0-based. Empty cells become the string
-		/// "Null".
+		/// Excel returns a 1-based array, or the value itself for a single cell; the copy is
+		/// 0-based. Empty cells become the string "Null".
 		/// </summary>
 		public static object[,] GetValues(Excel.Range range)
 		{
 			try
 			{
-				object[,] arr = (object[,])range.get_Value(System.Reflection.Missing.Value);
+				object value = range.get_Value(System.Reflection.Missing.Value);
+				if (!(value is object[,])) { return new object[,] { { (value == null) ? "Null" : value } }; }
+				object[,] arr = (object[,])value;
 				long upper1 = arr.GetUpperBound(0);
 				long upper2 = arr.GetUpperBound(1);
 				// The bounds of the 1-based array equal its lengths, so a 3x2 source yields a 3x2
@@ -161,9 +162,14 @@ namespace FenbeVex
                     Excel.Range rng = GetRange(range, app);
                     Excel.Range top = GetRange(range, app);
 
-                    rng = rng.get_Offset(0, 1);
-                    rng = rng.get_Resize(1, topMatrix.Length);
-                    rng.Value2 = topMatrix;
+                    // A single column has nothing right of the anchor, and Excel refuses a
+                    // zero-column resize.
+                    if (topMatrix.Length > 0)
+                    {
+                        rng = rng.get_Offset(0, 1);
+                        rng = rng.get_Resize(1, topMatrix.Length);
+                        rng.Value2 = topMatrix;
+                    }
 
                     top = top.get_Offset(1, 0);
                     top = top.get_Resize(bottomMatrix.GetLength(0), bottomMatrix.GetLength(1));

@@ -141,6 +141,7 @@ namespace FenbeVex
                             builder.Append(tempString);
                         }
                     } while (count > 0);
+                    response.Close();
 
                     // check read data for format
                     string[] parts = builder.ToString().Split('.');
@@ -152,7 +153,7 @@ namespace FenbeVex
                             string mssg = "A newer version of Jalnerio is available. Would you like to download the latest version now?";
                             if (MessageBox.Show(mssg, "Jalnerio Update", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                             {
-                                Process.Start("http://www.jalnerio.example/install/JalnerioSetup.exe");
+                                Process.Start("https://www.jalnerio.example/install/JalnerioSetup.exe");
                             }
                         }
                         else if (showWindowIfCurrent)
@@ -399,6 +400,7 @@ namespace FenbeVex
                 }
                 else
                 {
+                    start_d = new DateTime(1900, 1, 1);
                     retObj = this.m_DataManager.GetData(ds, ticker, ds.GetColumnLocs(strCols), start_d, end_d, headers, true);
                 }
             }

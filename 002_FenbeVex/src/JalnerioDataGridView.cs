@@ -21,8 +21,8 @@ namespace FenbeVex
         {
             try
             {
-                this.Rows.Clear();
                 this.DataSource = null; //Remove od db connection
+                this.Rows.Clear();
 
                 // Columns must exist before rows are added, so each cells array of this length
                 // fits one row.

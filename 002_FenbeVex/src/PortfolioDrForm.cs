@@ -1582,10 +1582,12 @@ namespace FenbeVex
 
         /// <summary>
         /// The list is rebuilt on each click so it shows the data sources currently in
-        /// m_DataManager.
+        /// m_DataManager. The chosen source and its chosen columns are chosen again.
         /// </summary>
         private void cboDataSourcesPrice_Click(object sender, EventArgs e)
         {
+            string source = cboDataSourcesPrice.Text;
+            int column = lstPrice.SelectedIndex;
             cboDataSourcesPrice.Items.Clear();
             if (m_DataManager != null)
             {
@@ -1596,10 +1598,15 @@ namespace FenbeVex
                     cboDataSourcesPrice.Items.Add(name);
                 }
             }
+            cboDataSourcesPrice.Text = source;
+            if (column < lstPrice.Items.Count) { lstPrice.SelectedIndex = column; }
         }
 
         private void cboDataSourcesClassification_Click(object sender, EventArgs e)
         {
+            string source = cboDataSourcesClassification.Text;
+            int[] columns = new int[lstClassifications.SelectedIndices.Count];
+            lstClassifications.SelectedIndices.CopyTo(columns, 0);
             cboDataSourcesClassification.Items.Clear();
             if (m_DataManager != null)
             {
@@ -1610,6 +1617,8 @@ namespace FenbeVex
                     cboDataSourcesClassification.Items.Add(name);
                 }
             }
+            cboDataSourcesClassification.Text = source;
+            foreach (int column in columns) { if (column < lstClassifications.Items.Count) { lstClassifications.SetSelected(column, true); } }
         }
 
         /// <summary>
@@ -1979,8 +1988,8 @@ namespace FenbeVex
 
         /// <summary>
         /// Coefficients are expected intercept first, then one per factor in the order entered; for
-        /// example, "SPY,QQQ" needs 3 values. Any other length leaves the grid empty. Only the
-        /// factor and coefficient columns are filled.
+        /// example, "SPY,QQQ" needs 3 values. Any other length, or none after a failed fit, leaves
+        /// the grid empty. Only the factor and coefficient columns are filled.
         /// </summary>
         private void SetupFactorGrid()
         {
@@ -1993,7 +2002,7 @@ namespace FenbeVex
 
                 int count = 0;
 
-                if (coefficients.Length == factorArray.Length + 1)
+                if (coefficients != null && coefficients.Length == factorArray.Length + 1)
                 {
                     grdFactors.Rows.Add(new string[] { "Intercept", coefficients[0].ToString() });
                     foreach (string factor in factorArray)
@@ -2035,7 +2044,7 @@ namespace FenbeVex
         {
             grdReturns.Rows.Clear();
             grdReturns.DataSource = null;
-            DateSummary[] summary = m_ReturnsCalculator.GetSummary();
+            DateSummary[] summary = (m_ReturnsCalculator == null) ? null : m_ReturnsCalculator.GetSummary();
 
             if (summary != null)
             {
@@ -2052,6 +2061,7 @@ namespace FenbeVex
                     result[7] = summary[i].Volume;
                     result[8] = Math.Round(summary[i].ValueTraded, 2);
 
+                    if (m_InputType == PortfolioDoctorInputType.Weights) { result = new object[] { result[0], result[3], result[4] }; }
                     Array.Resize(ref result, grdReturns.Columns.Count);
                     grdReturns.Rows.Add(result);
                 }
@@ -2101,10 +2111,10 @@ namespace FenbeVex
             {
                 ((Microsoft.Office.Interop.Excel.Application)m_App).SheetSelectionChange -= EventDel_SelectionChange;
             }
-            Settings.Default.PortfolioDoctorFormTop = this.Top;
-            Settings.Default.PortfolioDoctorFormLeft = this.Left;
-            Settings.Default.PortfolioDoctorFormHeight = this.Height;
-            Settings.Default.PortfolioDoctorFormWidth = this.Width;
+            Settings.Default.PortfolioDoctorFormTop = this.RestoreBounds.Top;
+            Settings.Default.PortfolioDoctorFormLeft = this.RestoreBounds.Left;
+            Settings.Default.PortfolioDoctorFormHeight = this.RestoreBounds.Height;
+            Settings.Default.PortfolioDoctorFormWidth = this.RestoreBounds.Width;
             Settings.Default.PortfolioDoctorRange = txtInputRange.Text;
             Settings.Default.PortfolioDoctorStartDate = dtpStart.Value.ToString();
             Settings.Default.PortfolioDoctorEndDate = dtpEnd.Value.ToString();
@@ -2234,7 +2244,6 @@ namespace FenbeVex
             {
                 // get confirmation if we are going to clear an existing grid
 
-                m_InputType = type;
                 bool proceed = true;
 
                 if (InputGridHasData())
@@ -2252,6 +2261,7 @@ namespace FenbeVex
 
                 if (proceed)
                 {
+                    m_InputType = type;
                     ClearInputGrid(true);
 
                     switch (type)
@@ -2318,8 +2328,8 @@ namespace FenbeVex
                             if (cellValue != "")
                             {
                                 result = true;
+                                return(result);
                             }
-                            return(result);
                         }
                     }
                 }
@@ -2498,6 +2508,7 @@ namespace FenbeVex
         {
             IDataObject data = Clipboard.GetDataObject();
             string strData = (string)data.GetData(DataFormats.Text);
+            if (strData == null) { return; }
 
             string[] rows = strData.Split(new char[] { '\r', '\n' });
 

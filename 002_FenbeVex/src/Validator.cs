@@ -680,7 +680,7 @@ namespace FenbeVex
 			}
 			else
 			{
-				frm.lstFiles.BackColor = this.m_DefaultColor;
+				frm.txtDateCol.BackColor = this.m_DefaultColor;
 			}
 
 			if (frm.txtDataRow.Text.Length > 0)

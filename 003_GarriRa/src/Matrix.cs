@@ -90,11 +90,14 @@ namespace GarriRa
 
         /// <summary>
         /// Inverts in place through LU. The matrix must be square, since only the row count is used
-        /// as the size.
+        /// as the size. A singular matrix throws.
         /// </summary>
         public void Invert()
         {
-            inv.rmatrixinverse(ref m_Elements, m_Elements.GetLength(0));
+            if (!inv.rmatrixinverse(ref m_Elements, m_Elements.GetLength(0)))
+            {
+                throw new InvalidOperationException("The matrix is singular.");
+            }
         }
 
         /// <summary>

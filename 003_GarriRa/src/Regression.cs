@@ -86,8 +86,8 @@ namespace GarriRa
 
             if (Xmatrix != null && Yvector != null)
             {
-                // Any exception in the fit is caught and dropped. Fields already assigned keep
-                // their new values, and the rest keep what they held before.
+                // Any exception in the fit, such as a singular X'X, is caught and leaves no
+                // coefficients, R2 or standard errors.
                 try
                 {
                     Matrix Xmatrix_mat = new Matrix(Xmatrix);
@@ -103,7 +103,13 @@ namespace GarriRa
                     m_R2 = CalcR2();
                     CalcStdErrs(Xmatrix_inv.Elements);
                 }
-                catch { }
+                catch
+                {
+                    m_Coef = null;
+                    m_StdErrs = null;
+                    m_tStats = null;
+                    m_R2 = double.NaN;
+                }
             }
         }
 
@@ -116,7 +122,7 @@ namespace GarriRa
          private double[,] BuildYvector()
         {
 
-            if (m_Yvars != null)
+            if (m_Yvars != null && m_Xvars != null)
             {
                 double[,] YVector = new double[m_Xvars.GetLength(1) + 1, 1];
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using FenvaRo;
 using Xunit;
 
@@ -91,6 +92,67 @@ namespace Jalnerio.Tests
             DataSourceDef custom = Support.CustomSource(manager, "Ticker,Sector", -1, "Ticker,Sector", "IBM,Technology");
             manager.LoadData(new StopAtFirstTicker { Manager = manager }, new string[] { "Yahoo Price Data", custom.Name }, new string[] { "IBM", "GE" }, false, true, true, false);
             Assert.Equal(0, manager.GetData(custom, "IBM", new int[] { 1 }, false, false).GetLength(0));
+
+            // a load on demand after the stop still loads
+            DataSourceDef dividends = manager.GetDataSource("Yahoo Dividend Data");
+            manager.DeleteAllDataFromSource(dividends.TableName);
+            Assert.Equal(4, manager.GetData(dividends, "JNJ", new int[] { 0, 2 }, false, true).GetLength(0));
+        }
+
+        class Finished : IProgressForm
+        {
+            public ManualResetEvent Done = new ManualResetEvent(false);
+            public void UpdateProgress(int progress) { }
+            public void DownloadComplete() { Done.Set(); }
+            public void DownloadAborted() { }
+        }
+
+        [Fact]
+        public void ALoadOnDemandWaitsForABackgroundLoad()
+        {
+            DataManager manager = Support.LoadedManager();
+            DataSourceDef prices = manager.GetDataSource("Yahoo Price Data"), dividends = manager.GetDataSource("Yahoo Dividend Data");
+            manager.DeleteAllDataFromSource(prices.TableName);
+            manager.DeleteAllDataFromSource(dividends.TableName);
+            prices.Wait = 1;
+            manager.UpdateSettings(prices);
+            try
+            {
+                Finished loader = new Finished();
+                manager.LoadData(loader, new string[] { prices.Name }, new string[] { "IBM", "GE" }, false, true, true, true);
+                Assert.Equal(4, manager.GetData(dividends, "JNJ", new int[] { 0, 2 }, false, true).GetLength(0));
+                Assert.True(loader.Done.WaitOne(10000));
+                Assert.True(manager.GetData(prices, "GE", new int[] { 0 }, false, false).GetLength(0) > 200);
+            }
+            finally
+            {
+                prices.Wait = 0;
+                manager.UpdateSettings(prices);
+            }
+        }
+
+        [Fact]
+        public void AdditionalReturnsForDatesBeforeTheFirstRowAndANoneColumn()
+        {
+            DataManager manager = new DataManager();
+            DataSourceDef source = Support.CustomSource(manager, "Date,Ticker,Close", 0, "Date,Ticker,Close", "2009-01-05,ACME,10", "2009-01-06,ACME,11");
+            manager.LoadData(null, new string[] { source.Name }, new string[] { "" }, false, true, true, false);
+            QueryDef first = new QueryDef(), second = new QueryDef();
+            first.Source = second.Source = source.Name;
+            first.Tickers = new string[] { "ACME" };
+            first.Columns = new int[] { 0, 2 };
+            second.Columns = new int[] { 2 };
+            first.Start = second.Start = new DateTime(2009, 1, 1);
+            first.End = second.End = new DateTime(2009, 1, 31);
+            first.Dates = new DateTime[] { new DateTime(2009, 1, 2), new DateTime(2009, 1, 5), new DateTime(2009, 1, 6) };
+            first.AdditionalColumn = "Close";
+            second.AdditionalColumn = "(none)";
+            first.AdditionalReturn = second.AdditionalReturn = true;
+
+            object[,] result = manager.ExecuteQuery(new QueryDef[] { first, second });
+            Assert.Equal(4, result.GetLength(1));
+            Assert.Equal(double.NaN, result[0, 2]);
+            Assert.Equal(0.1, (double)result[2, 2], 9);
         }
 
         [Fact]
@@ -127,6 +189,18 @@ namespace Jalnerio.Tests
         }
 
         [Fact]
+        public void AFailedStatementRollsItsBatchBackAndLeavesTheDatabaseUsable()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "db" + DateTime.Now.Ticks) + Path.DirectorySeparatorChar;
+            Database database = new Database(folder, "test.db");
+            Assert.ThrowsAny<Exception>(() => database.ExecuteNonQuery(new string[] { "CREATE TABLE kept (a int);", "INSERT INTO nosuch VALUES (1);" }));
+            Assert.ThrowsAny<Exception>(() => database.ExecuteNonQuery("INSERT INTO nosuch VALUES (1);"));
+            database.ExecuteNonQuery("CREATE TABLE later (a int);");
+            Assert.False(database.TableExists("kept"));
+            Assert.True(database.TableExists("later"));
+        }
+
+        [Fact]
         public void PortfolioReturnsComeFromThePriceSource()
         {
             DataManager manager = Support.LoadedManager("IBM", "GE");
@@ -147,6 +221,16 @@ namespace Jalnerio.Tests
             Assert.Equal(100 * (ibm7 - ibm5) + 100, calc.GetTotalProfit(), 6);
             Assert.Equal(200, calc.GetTotalVolume());
             Assert.Equal(2, calc.Coefficients.Length);
+
+            // a trade on the ticker's first price row counts; a range without the price column is not read
+            calc = new ReturnsCalculator(null, manager, manager.GetDataSource("Yahoo Price Data"), manager.GetDataSource("Yahoo Company Data"),
+                5, new int[] { 2 }, new DateTime(2009, 1, 2), new DateTime(2009, 1, 5), new DateTime(2009, 1, 5));
+            calc.SetTrades(new object[,] { { "2009-01-02", "IBM", 100.0, Close("IBM", "2009-01-02") } });
+            calc.SetFactors(new string[] { "IBM" });
+            calc.CalculateReturns();
+            Assert.Equal(100, calc.GetTotalVolume());
+            calc.SetTrades(new object[,] { { "2009-01-02", "IBM", 100.0 } });
+            Assert.Equal(1, calc.GetNumTrades());
         }
 
         [Fact]

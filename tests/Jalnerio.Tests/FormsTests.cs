@@ -146,6 +146,14 @@ namespace Jalnerio.Tests
                 Assert.True(close[i, 0] > 0 && close[i, 1] > 0);
                 Assert.Equal(close[i, 0] / close[i, 1], ratio.Points[i].Y, 9);
             }
+
+            // an empty ratio box means a ratio of 1
+            Support.Get<TextBox>(chart, "txtLowerPeriods").Text = "";
+            Support.Get<ComboBox>(chart, "cboLowerType").SelectedItem = "Spread";
+            EnterTickers(chart, "IBM, GE");
+            ZedGraph.CurveItem spread = Support.Get<ZedGraph.ZedGraphControl>(chart, "chtLower").GraphPane.CurveList[0];
+            Assert.Equal("IBM * 1 - GE", spread.Label.Text);
+            Assert.Equal(close[0, 0] - close[0, 1], spread.Points[0].Y, 9);
             chart.Close();
         }
 
@@ -165,6 +173,12 @@ namespace Jalnerio.Tests
             Assert.Equal(days, mfi.Count);
             for (int i = 0; i < days; i++)
                 Assert.True(i < 14 ? mfi[i].Y == double.MaxValue : mfi[i].Y >= 0 && mfi[i].Y <= 100);
+
+            // an empty periods box means 14
+            Support.Get<TextBox>(chart, "txtLowerValue1").Text = "";
+            Support.Get<ComboBox>(chart, "cboLowerOverlay").SelectedItem = "RSI";
+            EnterTickers(chart, "IBM");
+            Assert.Equal("RSI(14)", Support.Get<ZedGraph.ZedGraphControl>(chart, "chtLower").GraphPane.CurveList[0].Label.Text);
 
             EnterTickers(chart, "IBM,XYZ,GE");
             DateTime[] dates = Support.Get<DateTime[]>(chart, "m_Dates");
@@ -250,6 +264,20 @@ namespace Jalnerio.Tests
             Support.Call(form, "cboDataSourcesClassification_Click", null, EventArgs.Empty);
             form.cboDataSourcesClassification.SelectedItem = "Yahoo Company Data";
             Support.Get<ListBox>(form, "lstClassifications").SelectedItem = "Sector";
+
+            // clicking the boxes again keeps the choices; an empty first cell still leaves data;
+            // answering No to a new input type keeps the grid's type
+            Support.Call(form, "cboDataSourcesPrice_Click", null, EventArgs.Empty);
+            Support.Call(form, "cboDataSourcesClassification_Click", null, EventArgs.Empty);
+            Assert.Equal("Yahoo Price Data", form.cboDataSourcesPrice.SelectedItem);
+            Assert.Equal("Close", Support.Get<ListBox>(form, "lstPrice").SelectedItem);
+            Assert.Equal("Sector", Support.Get<ListBox>(form, "lstClassifications").SelectedItem);
+            input.Rows[0].Cells[0].Value = "";
+            Assert.True((bool)Support.Call(form, "InputGridHasData"));
+            input.Rows[0].Cells[0].Value = "IBM";
+            Support.Answer(DialogResult.No, () => Support.Get<CheckBox>(form, "chkWeights").Checked = true);
+            Assert.Equal(PortfolioDoctorInputType.Holdings, Support.Get<PortfolioDoctorInputType>(form, "m_InputType"));
+            Support.Get<CheckBox>(form, "chkWeights").Checked = false;
             Support.Get<DateTimePicker>(form, "dtpStart").Value = new DateTime(2009, 1, 5);
             Support.Get<DateTimePicker>(form, "dtpEnd").Value = new DateTime(2009, 3, 31);
             Support.Click(form, "cmdRun");

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FenbeVex;
@@ -35,9 +36,15 @@ namespace Jalnerio.Tests
             Excel.Application app = Support.NewExcel();
             Support.Sheet(app).get_Range("C5", Missing.Value).Select();
             GUIhandler handler = Support.Handler(app);
+            // saved advanced entries, one of a source that is gone, keep their own columns and flags
+            Support.Setting("DataQueryFormSelectedSources", "Gone Source|Yahoo Price Data|Yahoo Price Data|");
+            Support.Setting("DataQueryFormSelectedColumnsAdvanced", "1|;0|5|;0|;");
+            Support.Setting("DataQueryFormRecentAdvanced", "False|True|False|");
             handler.ShowQueryForm();
+            Support.Setting("DataQueryFormSelectedSources", "");
             DataQueryForm form = Support.Get<DataQueryForm>(handler, "m_QueryForm");
             Assert.Equal("$C$5", form.txtAnchorCellQuick.Text);
+            Assert.Equal(new object[] { "Yahoo Price Data (2 columns, recent)", "Yahoo Price Data (1 column)" }, Support.Get<ListBox>(form, "lstReturnColsAdvanced").Items.Cast<object>());
 
             form.tcDataQuery.SelectedIndex = 0;
             form.ActiveControl = form.txtTickersQuick;

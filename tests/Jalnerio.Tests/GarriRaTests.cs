@@ -1,3 +1,4 @@
+using System;
 using GarriRa;
 using Xunit;
 
@@ -27,10 +28,16 @@ namespace Jalnerio.Tests
         }
 
         [Fact]
-        public void ASingularFitDoesNotThrow()
+        public void ASingularFitLeavesNoCoefficients()
         {
-            Regression r = new Regression(new double[] { 1, 2, 3 }, new double[,] { { 1, 2 }, { 2, 4 }, { 3, 6 } });
+            Assert.Throws<InvalidOperationException>(() => new Matrix(new double[,] { { 1, 2 }, { 2, 4 } }).Inverse());
+            Regression r = new Regression(new double[] { 2, 4, 6 }, new double[,] { { 1 }, { 2 }, { 3 } });
             r.RegressLeastSquares();
+            r.Xvars = new double[,] { { 1, 2 }, { 2, 4 }, { 3, 6 } };
+            r.RegressLeastSquares();
+            Assert.Null(r.Coef);
+            Assert.Equal(double.NaN, r.R2);
+            new Regression { Yvars = new double[] { 1, 2 } }.RegressLeastSquares();
         }
     }
 }
