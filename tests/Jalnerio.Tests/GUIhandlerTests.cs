@@ -41,7 +41,8 @@ namespace Jalnerio.Tests
             Support.Setting("DataQueryFormSelectedColumnsAdvanced", "1|;0|5|;0|;");
             Support.Setting("DataQueryFormRecentAdvanced", "False|True|False|");
             handler.ShowQueryForm();
-            Support.Setting("DataQueryFormSelectedSources", "");
+            foreach (string setting in new string[] { "DataQueryFormSelectedSources", "DataQueryFormSelectedColumnsAdvanced", "DataQueryFormRecentAdvanced" })
+                Support.Setting(setting, "");
             DataQueryForm form = Support.Get<DataQueryForm>(handler, "m_QueryForm");
             Assert.Equal("$C$5", form.txtAnchorCellQuick.Text);
             Assert.Equal(new object[] { "Yahoo Price Data (2 columns, recent)", "Yahoo Price Data (1 column)" }, Support.Get<ListBox>(form, "lstReturnColsAdvanced").Items.Cast<object>());
