@@ -178,7 +178,6 @@ namespace FenvaRo {
 			m_LoaderForm = loader;
 			m_DataSources = sources;
 			m_Variables = variables;
-			m_CancelLoad = false;
 			m_RemoveOutsideData = removeOutsideData;
 			m_UpdatesOnly = updatesOnly;
 			m_DetectSplits = detectSplits;

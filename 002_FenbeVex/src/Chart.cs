@@ -295,12 +295,12 @@ namespace FenbeVex
                     // plot all the points in the series
                     for (int i = 0; i < m_Dates.Length; i++)
                     {
+                        // If no row reaches the start date, or the base close is 0 or less, raw
+                        // prices are plotted even in percentage mode, high, low and open too.
                         bool percent = chkUpperPercentage.Checked && startIndex > -1 && m_Close[startIndex, ticker] > 0;
 
                         double val = (double)m_Close[i, ticker];
-                        // If no row reaches the start date, or the base close is 0 or less, raw
-                        // prices are plotted even in percentage mode, high, low and open too.
-                        if (percent && startIndex > -1 && m_Close[startIndex, ticker] > 0)
+                        if (percent)
                         {
                             val = (m_Close[i, ticker] / m_Close[startIndex, ticker]) - 1;
                             val *= 100; // present as percentage

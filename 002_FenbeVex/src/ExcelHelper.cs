@@ -94,8 +94,8 @@ namespace FenbeVex
 			try
 			{
 				object value = range.get_Value(System.Reflection.Missing.Value);
-				if (!(value is object[,])) { return new object[,] { { (value == null) ? "Null" : value } }; }
-				object[,] arr = (object[,])value;
+				object[,] arr = value as object[,];
+				if (arr == null) { return new object[,] { { (value == null) ? "Null" : value } }; }
 				long upper1 = arr.GetUpperBound(0);
 				long upper2 = arr.GetUpperBound(1);
 				// The bounds of the 1-based array equal its lengths, so a 3x2 source yields a 3x2

@@ -110,7 +110,8 @@ namespace Jalnerio.Tests
         [Fact]
         public void ALoadOnDemandWaitsForABackgroundLoad()
         {
-            DataManager manager = Support.LoadedManager();
+            Support.StartServer();
+            DataManager manager = new DataManager();
             DataSourceDef prices = manager.GetDataSource("Yahoo Price Data"), dividends = manager.GetDataSource("Yahoo Dividend Data");
             manager.DeleteAllDataFromSource(prices.TableName);
             manager.DeleteAllDataFromSource(dividends.TableName);
