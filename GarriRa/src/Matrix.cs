@@ -116,7 +116,7 @@ namespace GarriRa
         /// </summary>
         public Matrix Clone()
         {
-            Matrix Mat = null;
+            Matrix Mat;
             if (m_Elements != null)
             {
                 double[,] NewElements = new double[m_Elements.GetLength(0), m_Elements.GetLength(1)];
@@ -273,7 +273,6 @@ RESULT:
         {
             // Returns false only when U has a zero on its diagonal; the factorization itself
             // raises no error.
-            bool result = new bool();
             int[] pivots = new int[0];
 
             //
@@ -284,8 +283,7 @@ RESULT:
             //
             // LU inverse
             //
-            result = rmatrixluinverse(ref a, ref pivots, n);
-            return result;
+            return rmatrixluinverse(ref a, ref pivots, n);
         }
     }
 
@@ -544,7 +542,7 @@ Output parameters:
                 // The strict > keeps the earliest row when absolute values tie.
                 for (i = j + 1; i <= m - 1; i++)
                 {
-                    if ((double)(Math.Abs(a[i, j])) > (double)(Math.Abs(a[jp, j])))
+                    if (Math.Abs(a[i, j]) > Math.Abs(a[jp, j]))
                     {
                         jp = i;
                     }
@@ -553,7 +551,7 @@ Output parameters:
                 // A zero pivot leaves the column unscaled and raises no error. Every entry below
                 // it is then zero, so the trailing update changes nothing, and the zero on U's
                 // diagonal makes rmatrixtrinverse return false.
-                if ((double)(a[jp, j]) != (double)(0))
+                if (a[jp, j] != 0)
                 {
 
                     //
@@ -583,7 +581,7 @@ Output parameters:
                     if (j < m)
                     {
                         jp = j + 1;
-                        s = (double)1 / a[j, j];
+                        s = 1 / a[j, j];
                         for (k = jp; k <= m - 1; k++)
                         {
                             a[k, j] = s * a[k, j];
@@ -674,7 +672,7 @@ Output parameters:
                     // already inverted.
                     if (nounit)
                     {
-                        if ((double)(a[j, j]) == (double)(0))
+                        if (a[j, j] == 0)
                         {
                             result = false;
                             return result;
@@ -747,7 +745,7 @@ Output parameters:
                     // columns j+1..n-1 already stored in place.
                     if (nounit)
                     {
-                        if ((double)(a[j, j]) == (double)(0))
+                        if (a[j, j] == 0)
                         {
                             result = false;
                             return result;

@@ -159,9 +159,8 @@ namespace GarriRa
                 double[,] XMatrix = new double[m_Xvars.GetLength(1) + 1, m_Xvars.GetLength(1) + 1];
 
                 double[] Xsums = GetXsums();
-                double[] XsumsSqd = GetXsumsSquared();
 
-                XMatrix[0, 0] = (double)m_Xvars.GetLength(0);
+                XMatrix[0, 0] = m_Xvars.GetLength(0);
 
 
                 // Row 1
@@ -317,15 +316,15 @@ namespace GarriRa
                 // with n = 10 and two predictors the divisor is 7. When n <= p + 1 the result is
                 // Infinity or NaN rather than an exception. Rounding can leave SSE slightly below
                 // zero, which Sqrt turns into NaN.
-                m_StdErr = (double)System.Math.Sqrt(m_SSE / (Yvars.Length - Xvars.GetLength(1) - 1));
-                double StdErr2 = (double)System.Math.Pow(m_StdErr, 2);
+                m_StdErr = System.Math.Sqrt(m_SSE / (Yvars.Length - Xvars.GetLength(1) - 1));
+                double StdErr2 = System.Math.Pow(m_StdErr, 2);
 
 
                 for (int i = 0; i < m_StdErrs.Length; i++)
                 {
                     // The diagonal of inv(X'X) scales the residual variance into each
                     // coefficient's variance.
-                    m_StdErrs[i] = (double)System.Math.Sqrt(A[i, i] * StdErr2);
+                    m_StdErrs[i] = System.Math.Sqrt(A[i, i] * StdErr2);
                     m_tStats[i] = m_Coef[i] / m_StdErrs[i];
                 }
             }
