@@ -304,8 +304,8 @@ namespace FenvaRo {
 					Orientation orientation = Orientation.Horizontal;
 					ArrayList tickerArray = new ArrayList();
 					bool dateMatching = (queries[0].Dates != null);
-					bool mergeWithDataSource = (readType == ReadType.Forward_Period) && queries[0].UseDateMatching && !dateMatching;
-					bool mergeWithColumns = (readType == ReadType.Forward_Period) && (queries.Length > 1) && !dateMatching && !mergeWithDataSource;
+					bool mergeWithDataSource = (readType == ReadType.TimeSeries) && queries[0].UseDateMatching && !dateMatching;
+					bool mergeWithColumns = (readType == ReadType.TimeSeries) && (queries.Length > 1) && !dateMatching && !mergeWithDataSource;
 
 					DateTime[] dates = null;
 					if (dateMatching) {
@@ -352,10 +352,10 @@ namespace FenvaRo {
 								if (dates != null) {
 									data = m_Database.GetData(source, tmpTicker, source.GetColumns(query.Columns), dates, query.Recent, query.Headers);
 								}
-								else if (readType == ReadType.Forward_Period) {
+								else if (readType == ReadType.TimeSeries) {
 									data = GetData(source, tmpTicker, source.GetColumns(query.Columns), query.Start, query.End, query.Headers, source.LoadOnDemand);														
 								}
-								else if (readType == ReadType.Point_In_Time) {
+								else if (readType == ReadType.PointInTime) {
 									data = m_Database.GetData(source, tmpTicker, source.GetColumns(query.Columns), query.End, query.Recent, query.Headers);
 									orientation = Orientation.Vertical;
 								}

@@ -3,15 +3,12 @@ using System;
 namespace FenvaRo
 {
 	/// <summary>
-	/// How a query reads its data. Callers name the same read differently.
+	/// How a query reads its data.
 	/// </summary>
 	public enum ReadType
 	{
-		Forward_Period,
-		TimeSeries = Forward_Period,
-		All = Forward_Period,
-		Point_In_Time,
-		PointInTime = Point_In_Time,
+		TimeSeries,
+		PointInTime,
 		Static
 	}
 
@@ -22,10 +19,7 @@ namespace FenvaRo
 	{
 		Standalone,
 		Excel,
-		excel = Excel,
-		classExcelWindow = Excel,
-		Access,
-		access = Access
+		Access
 	}
 
 	/// <summary>
@@ -35,19 +29,14 @@ namespace FenvaRo
 	{
 		None,
 		Price,
-		DEF_PRICE = Price,
 		Company,
-		DEF_COMPANY = Company,
-		Fundamental,
-		DEF_FUNDAMENTAL = Fundamental
+		Fundamental
 	}
 
 	public enum PortfolioDoctorInputType
 	{
 		Trades,
-		PortfolioByTrades = Trades,
 		Holdings,
-		PortfolioByShares = Holdings,
 		Weights
 	}
 

@@ -14,7 +14,7 @@ namespace FenvaRo
 		DataManager m_DataManager = null;
 		DataSourceDef m_PriceDataSource = null;
 		DataSourceDef m_ClassificationDataSource = null;
-		PortfolioDoctorInputType m_AnalysisType = PortfolioDoctorInputType.PortfolioByTrades;
+		PortfolioDoctorInputType m_AnalysisType = PortfolioDoctorInputType.Trades;
 		int m_PriceCol = -1;
 		int[] m_ClassificationCols = null;
 		DateTime m_Start = DateTime.Now;
@@ -142,18 +142,18 @@ namespace FenvaRo
 			
 			// store trades if analyzing by trade
 			Trade[] tickerTrades = null;
-			if (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType)
+			if (PortfolioDoctorInputType.Trades == m_AnalysisType)
 			{
 				tickerTrades = this.GetTrades(ticker);
 			}
 			
 			// In trades mode a ticker with no trades is skipped. In shares mode the constant
 			// position alone is enough.
-			if ((null != prices) && ((null != tickerTrades) || (PortfolioDoctorInputType.PortfolioByShares == m_AnalysisType)))
+			if ((null != prices) && ((null != tickerTrades) || (PortfolioDoctorInputType.Holdings == m_AnalysisType)))
 			{
 				// determine initial position (for prices input)
 				double position = 0d;
-				if (PortfolioDoctorInputType.PortfolioByShares == m_AnalysisType)
+				if (PortfolioDoctorInputType.Holdings == m_AnalysisType)
 				{
 					position = GetConstantPosition(ticker);
 				}
@@ -203,7 +203,7 @@ namespace FenvaRo
 							// trades, the else branch carries the last position forward at market
 							// prices. nextTrade starts at MinValue so the first in-range row
 							// always goes through UpdateSummary.
-							if ((currDate >= nextTrade) && (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType))
+							if ((currDate >= nextTrade) && (PortfolioDoctorInputType.Trades == m_AnalysisType))
 							{
 								// Trades are credited in the window after the previous price date
 								// up to the current one, and on the first price row every trade up
@@ -531,7 +531,7 @@ namespace FenvaRo
 		{
 			// Rows need four columns in trades mode, whose layout is date, ticker, quantity, price,
 			// and two in shares mode: ticker, quantity.
-			if ((null != trades) && ((PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType ? 4 : 2) <= trades.GetLength(1)))
+			if ((null != trades) && ((PortfolioDoctorInputType.Trades == m_AnalysisType ? 4 : 2) <= trades.GetLength(1)))
 			{
 				ArrayList tl = new ArrayList();
 				
@@ -548,7 +548,7 @@ namespace FenvaRo
 					DateTime d;
 					// Set InputType before calling this, because it decides which columns are
 					// read.
-					if (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType)
+					if (PortfolioDoctorInputType.Trades == m_AnalysisType)
 					{
 						goodDate = DateTime.TryParse(trades[i, 0].ToString(), out d);
 					}
@@ -558,7 +558,7 @@ namespace FenvaRo
 						d = new DateTime(1, 1, 1);
 					}
 					bool goodTicker = false;
-					if (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType)
+					if (PortfolioDoctorInputType.Trades == m_AnalysisType)
 					{
 						goodTicker = (trades[i, 1].ToString() != "");
 						ticker = trades[i, 1].ToString();
@@ -569,7 +569,7 @@ namespace FenvaRo
 						ticker = trades[i, 0].ToString();
 					}
 					bool goodQty = false;
-					if (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType)
+					if (PortfolioDoctorInputType.Trades == m_AnalysisType)
 					{
 						goodQty = double.TryParse(trades[i, 2].ToString(), out qty);
 					}
@@ -579,7 +579,7 @@ namespace FenvaRo
 					}
 					// Shares mode has no price column, so price stays 0 and the check passes.
 					bool goodPrice = true;
-					if (PortfolioDoctorInputType.PortfolioByTrades == m_AnalysisType)
+					if (PortfolioDoctorInputType.Trades == m_AnalysisType)
 					{
 						goodPrice = double.TryParse(trades[i, 3].ToString(), out price);
 					}

@@ -131,7 +131,7 @@ namespace FenbeVex
                     queries[0].Start = dtpStart.Value;
                     queries[0].End = dtpEnd.Value;
                     queries[0].Headers = false;
-                    queries[0].ReadType = ReadType.All;
+                    queries[0].ReadType = ReadType.TimeSeries;
                     queries[0].Recent = false;
 
                     // if there are 2 queries load up the second one now
@@ -148,7 +148,7 @@ namespace FenbeVex
                         queries[1].Start = dtpStart.Value;
                         queries[1].End = dtpEnd.Value;
                         queries[1].Headers = false;
-                        queries[1].ReadType = ReadType.All;
+                        queries[1].ReadType = ReadType.TimeSeries;
                         queries[1].Recent = true;
                     }
 

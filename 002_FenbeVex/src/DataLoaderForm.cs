@@ -31,7 +31,7 @@ namespace FenbeVex
 
         private object m_App;            // Excel app object
         private DataManager m_DataManager;// load manager
-        private OwnerType m_OwnerType = OwnerType.excel;
+        private OwnerType m_OwnerType = OwnerType.Excel;
         private bool m_Loading = false;
         private Timer m_Timer;
         private int m_Progress;
@@ -330,7 +330,7 @@ namespace FenbeVex
         {
             string[] tickers = null;
 
-            if (m_OwnerType == OwnerType.excel)
+            if (m_OwnerType == OwnerType.Excel)
             {
                 if (ExcelHelper.IsValidRange(txtTickers.Text, (Excel.Application)m_App))
                 {
@@ -341,7 +341,7 @@ namespace FenbeVex
                     tickers = txtTickers.Text.Split(',');
                 }
             }
-            else if (m_OwnerType == OwnerType.access) 
+            else if (m_OwnerType == OwnerType.Access) 
             {
                 string _tickers = txtTickers.Text.Replace(" ", ",");
                 tickers = _tickers.Split(',');

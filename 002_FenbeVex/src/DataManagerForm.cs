@@ -32,11 +32,11 @@ namespace FenbeVex
                 // These suffix strings are matched exactly by the Replace calls in the other
                 // handlers, which strip them to get back the source name. Change a suffix in every
                 // place or the lookups will miss.
-                if (dataSource.Default == FenvaRo.DataSourceDefaultType.DEF_COMPANY)
+                if (dataSource.Default == FenvaRo.DataSourceDefaultType.Company)
                     sourceName += " (default company source)";
-                else if (dataSource.Default == FenvaRo.DataSourceDefaultType.DEF_FUNDAMENTAL)
+                else if (dataSource.Default == FenvaRo.DataSourceDefaultType.Fundamental)
                     sourceName += " (default fundamental source)";
-                else if (dataSource.Default == FenvaRo.DataSourceDefaultType.DEF_PRICE)
+                else if (dataSource.Default == FenvaRo.DataSourceDefaultType.Price)
                     sourceName += " (default price source)";
 
                 lstSources.Items.Add(sourceName);

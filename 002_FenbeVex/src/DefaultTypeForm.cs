@@ -27,9 +27,9 @@ namespace FenbeVex
 
             // Prices is checked in the designer, so a price default, or no default, leaves Prices
             // selected.
-            if (def.Default == DataSourceDefaultType.DEF_COMPANY)
+            if (def.Default == DataSourceDefaultType.Company)
                 rdoCompany.Checked = true;
-            else if (def.Default == DataSourceDefaultType.DEF_FUNDAMENTAL)
+            else if (def.Default == DataSourceDefaultType.Fundamental)
                 rdoFundamental.Checked = true;
         }
 
@@ -40,16 +40,16 @@ namespace FenbeVex
             {
                 if (rdoFundamental.Checked)
                 {
-                    m_DataManager.SetAsDefaultSource(m_Source, DataSourceDefaultType.DEF_FUNDAMENTAL);
+                    m_DataManager.SetAsDefaultSource(m_Source, DataSourceDefaultType.Fundamental);
                 }
                 else if (rdoPrices.Checked)
                 {
-                    m_DataManager.SetAsDefaultSource(m_Source, DataSourceDefaultType.DEF_PRICE);
+                    m_DataManager.SetAsDefaultSource(m_Source, DataSourceDefaultType.Price);
                 }
                 else
                 {
                     // Company is the remaining choice when neither other button is checked.
-                    m_DataManager.SetAsDefaultSource(m_Source, DataSourceDefaultType.DEF_COMPANY);
+                    m_DataManager.SetAsDefaultSource(m_Source, DataSourceDefaultType.Company);
                 }
 
                 // Refresh the owner so the list labels show the new default.

@@ -56,7 +56,7 @@ namespace FenbeVex
             if (this.m_QueryForm == null)
                 this.m_QueryForm = new DataQueryForm(this.m_App, this.m_DataManager);
             // if excel anchor active cell
-            if (this.m_OwnerType == OwnerType.classExcelWindow)
+            if (this.m_OwnerType == OwnerType.Excel)
             {
                 try
                 {
