@@ -218,7 +218,7 @@ namespace FenvaRo {
 										ReadNativeFileToDatabase(source, ticker);
 									}
 									row++;
-									if (m_LoaderForm != null) { m_LoaderForm.UpdateProgress((int)((double)row/(double)totalRows*100)); }
+									if (m_LoaderForm != null) { m_LoaderForm.UpdateProgress((int)((double)row/totalRows*100)); }
 									m_Database.SetLastDownloadDate(source, ticker, DateTime.Now);
 								}
 								if (m_CancelLoad) { break;}
@@ -228,7 +228,7 @@ namespace FenvaRo {
 						else {
 							ReadCustomFilesToDatabase(source);
 							row  = row + m_Variables.Length;
-							if (m_LoaderForm != null) { m_LoaderForm.UpdateProgress((int)((double)row/(double)totalRows*100)); }
+							if (m_LoaderForm != null) { m_LoaderForm.UpdateProgress((int)((double)row/totalRows*100)); }
 						}
 					}
 				}

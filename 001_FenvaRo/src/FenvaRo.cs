@@ -248,7 +248,6 @@ namespace FenvaRo
 			double tradePnl = 0d;
 			
 			double activity = 0d;
-			double ranAct = 0d;
 			DateTime nt = DateTime.MaxValue; // next date to check
 			double newPosition = 0d;
 			
@@ -259,8 +258,7 @@ namespace FenvaRo
 				// price. For example, buying 100 at 9.50 with a close of 10 adds 100 * 0.50 = 50.
 				if ((t.Date > startDate) && (t.Date <= currDate))
 				{
-					ranAct = (t.Quantity * (price - t.Price));
-					tradePnl += ranAct;
+					tradePnl += (t.Quantity * (price - t.Price));
 					activity += t.Quantity;
 					
                     summary.Volume += Math.Abs(t.Quantity);
