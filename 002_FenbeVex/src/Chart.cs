@@ -299,7 +299,7 @@ namespace FenbeVex
                         // prices are plotted even in percentage mode, high, low and open too.
                         bool percent = chkUpperPercentage.Checked && startIndex > -1 && m_Close[startIndex, ticker] > 0;
 
-                        double val = (double)m_Close[i, ticker];
+                        double val = m_Close[i, ticker];
                         if (percent)
                         {
                             val = (m_Close[i, ticker] / m_Close[startIndex, ticker]) - 1;
@@ -818,7 +818,7 @@ namespace FenbeVex
                             if (m_Close[n, 0] > 0)
                             {
                                 any = true;
-                                double price = (double)m_Close[n, 0];
+                                double price = m_Close[n, 0];
                                 if (price > max) { max = price; }
                                 if (price < min) { min = price; }
                             }
@@ -879,18 +879,18 @@ namespace FenbeVex
                         {
                             if (m_Close[n, 0] > 0)
                             {
-                                double close = (double)m_Close[n, 0];
+                                double close = m_Close[n, 0];
                                 double high, low;
                                 // When the high or low is missing, the close is used, so the
                                 // typical price falls back toward the close.
-                                high = (m_High[n, 0] > 0 ? (double)m_High[n, 0] : close);
-                                low = (m_Low[n, 0] > 0 ? (double)m_Low[n, 0] : close);
+                                high = (m_High[n, 0] > 0 ? m_High[n, 0] : close);
+                                low = (m_Low[n, 0] > 0 ? m_Low[n, 0] : close);
 
                                 double typical = (high + low + close) / 3;
                                 // Money flow is the typical price times volume. It counts as up or
                                 // down by comparing the close with the previous row's close, and
                                 // unchanged closes count as neither.
-                                double moneyflow = typical * (double)m_Volume[n, 0];
+                                double moneyflow = typical * m_Volume[n, 0];
                                 if (close > m_Close[n-1, 0]) { up = up + moneyflow; }
                                 else if (close < m_Close[n-1, 0]) { down = down + moneyflow; }
                             }

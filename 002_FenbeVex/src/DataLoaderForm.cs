@@ -36,7 +36,7 @@ namespace FenbeVex
         private Timer m_Timer;
         private int m_Progress;
         private Validator m_Validator;
-        private ToolTip m_ToopTip;
+        private ToolTip m_ToolTip;
         private string m_Source;
         private string m_Worksheet;
         private string m_Workbook;
@@ -467,7 +467,7 @@ namespace FenbeVex
                         wbk = "[" + m_Workbook + "]";
                     }
                     // get worksheet
-                    Excel.Worksheet sheet = (Excel.Worksheet)Target.Worksheet;
+                    Excel.Worksheet sheet = Target.Worksheet;
                     if (m_Worksheet == "")
                     {
                         m_Worksheet = sheet.Name;
@@ -478,7 +478,7 @@ namespace FenbeVex
                         wks = m_Worksheet + '!';
                     }
                     // Uses A1 style with absolute references, e.g. "$A$1:$A$5".
-                    string address = (string)Target.get_Address(Missing.Value, Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
+                    string address = Target.get_Address(Missing.Value, Missing.Value, Microsoft.Office.Interop.Excel.XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
                     address = wbk + wks + address;
                     // Focus then returns to this dialog, away from the worksheet.
                     m_ActiveBox.Text = address;
@@ -498,11 +498,11 @@ namespace FenbeVex
         #region ToolTip
         public ToolTip GetToolTip()
         {
-            return m_ToopTip;
+            return m_ToolTip;
         }
         public void InitToolTip()
         {
-            m_ToopTip = new ToolTip();
+            m_ToolTip = new ToolTip();
         }
         #endregion
 

@@ -16,7 +16,7 @@ namespace FenbeVex
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FenbeVex.DataQueryForm));
             this.tcDataQuery = new System.Windows.Forms.TabControl();
             this.tabQuick = new System.Windows.Forms.TabPage();
-            this.grdAdditional = new System.Windows.Forms.GroupBox();
+            this.grpAdditional = new System.Windows.Forms.GroupBox();
             this.chkChange = new System.Windows.Forms.CheckBox();
             this.chkLog = new System.Windows.Forms.CheckBox();
             this.chkSimple = new System.Windows.Forms.CheckBox();
@@ -84,7 +84,7 @@ namespace FenbeVex
             this.cmdCancel = new System.Windows.Forms.Button();
             this.tcDataQuery.SuspendLayout();
             this.tabQuick.SuspendLayout();
-            this.grdAdditional.SuspendLayout();
+            this.grpAdditional.SuspendLayout();
             this.grpInsertionQuick.SuspendLayout();
             this.grpDatesQuick.SuspendLayout();
             this.grpTickersQuick.SuspendLayout();
@@ -111,7 +111,7 @@ namespace FenbeVex
             // tabQuick
             // 
             this.tabQuick.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.tabQuick.Controls.Add(this.grdAdditional);
+            this.tabQuick.Controls.Add(this.grpAdditional);
             this.tabQuick.Controls.Add(this.grpInsertionQuick);
             this.tabQuick.Controls.Add(this.grpDatesQuick);
             this.tabQuick.Controls.Add(this.grpTickersQuick);
@@ -123,19 +123,19 @@ namespace FenbeVex
             this.tabQuick.TabIndex = 0;
             this.tabQuick.Text = "Quick";
             // 
-            // grdAdditional
+            // grpAdditional
             // 
-            this.grdAdditional.Controls.Add(this.chkChange);
-            this.grdAdditional.Controls.Add(this.chkLog);
-            this.grdAdditional.Controls.Add(this.chkSimple);
-            this.grdAdditional.Controls.Add(this.label1);
-            this.grdAdditional.Controls.Add(this.cboReturnsColumn);
-            this.grdAdditional.Location = new System.Drawing.Point(278, 159);
-            this.grdAdditional.Name = "grdAdditional";
-            this.grdAdditional.Size = new System.Drawing.Size(282, 94);
-            this.grdAdditional.TabIndex = 18;
-            this.grdAdditional.TabStop = false;
-            this.grdAdditional.Text = "Additional";
+            this.grpAdditional.Controls.Add(this.chkChange);
+            this.grpAdditional.Controls.Add(this.chkLog);
+            this.grpAdditional.Controls.Add(this.chkSimple);
+            this.grpAdditional.Controls.Add(this.label1);
+            this.grpAdditional.Controls.Add(this.cboReturnsColumn);
+            this.grpAdditional.Location = new System.Drawing.Point(278, 159);
+            this.grpAdditional.Name = "grpAdditional";
+            this.grpAdditional.Size = new System.Drawing.Size(282, 94);
+            this.grpAdditional.TabIndex = 18;
+            this.grpAdditional.TabStop = false;
+            this.grpAdditional.Text = "Additional";
             // 
             // chkChange
             // 
@@ -853,8 +853,8 @@ namespace FenbeVex
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DataQueryForm_FormClosing);
             this.tcDataQuery.ResumeLayout(false);
             this.tabQuick.ResumeLayout(false);
-            this.grdAdditional.ResumeLayout(false);
-            this.grdAdditional.PerformLayout();
+            this.grpAdditional.ResumeLayout(false);
+            this.grpAdditional.PerformLayout();
             this.grpInsertionQuick.ResumeLayout(false);
             this.grpInsertionQuick.PerformLayout();
             this.grpDatesQuick.ResumeLayout(false);
@@ -937,7 +937,7 @@ namespace FenbeVex
         public System.Windows.Forms.TextBox txtStartDateAdvanced;
         public System.Windows.Forms.TextBox txtEndDateQuick;
         public System.Windows.Forms.TextBox txtStartDateQuick;
-        private System.Windows.Forms.GroupBox grdAdditional;
+        private System.Windows.Forms.GroupBox grpAdditional;
         private System.Windows.Forms.CheckBox chkChange;
         private System.Windows.Forms.CheckBox chkLog;
         private System.Windows.Forms.CheckBox chkSimple;

@@ -685,7 +685,7 @@ namespace FenbeVex
 			}
 		}
 
-		public void SetDataManger(FenvaRo.DataManager dataManager)
+		public void SetDataManager(FenvaRo.DataManager dataManager)
 		{
 			this.m_DataManager = dataManager;
 		}

@@ -76,8 +76,8 @@ namespace FenbeVex
 
         public void ShowDataManagerForm()
         {
-            DataManagerForm smform = new DataManagerForm(this.m_App, this.m_DataManager);
-            smform.Show();
+            DataManagerForm form = new DataManagerForm(this.m_App, this.m_DataManager);
+            form.Show();
         }
 
         public void ShowDataLoaderForm()
@@ -87,14 +87,14 @@ namespace FenbeVex
             Properties.Settings.Default.Save();
             // phone home
             this.PhoneHomeCheck();
-            DataLoaderForm smform = new DataLoaderForm(this.m_App, this.m_DataManager);
-            smform.Show();
+            DataLoaderForm form = new DataLoaderForm(this.m_App, this.m_DataManager);
+            form.Show();
         }
 
         public void ShowDataExplorerForm()
         {
-            DataExplorerForm smform = new DataExplorerForm(this.m_App, this.m_DataManager);
-            smform.Show();
+            DataExplorerForm form = new DataExplorerForm(this.m_App, this.m_DataManager);
+            form.Show();
         }
 
         public void ShowChart()
@@ -104,8 +104,8 @@ namespace FenbeVex
             Properties.Settings.Default.Save();
             // phone home
             this.PhoneHomeCheck();
-            Chart usform = new Chart(this.m_App, this.m_DataManager);
-            usform.Show();
+            Chart form = new Chart(this.m_App, this.m_DataManager);
+            form.Show();
         }
 
         public void ShowUserManual()
@@ -179,14 +179,14 @@ namespace FenbeVex
 
         public void ShowAboutForm()
         {
-            AboutForm abform = new AboutForm();
-            abform.Show();
+            AboutForm form = new AboutForm();
+            form.Show();
         }
 
         public void ShowPortfolioDoctorForm()
         {
-            PortfolioDrForm pdform = new PortfolioDrForm(this.m_App, this.m_DataManager);
-            pdform.Show();
+            PortfolioDrForm form = new PortfolioDrForm(this.m_App, this.m_DataManager);
+            form.Show();
         }
 
         private void SelectionChange(Object Sender, Range Target)

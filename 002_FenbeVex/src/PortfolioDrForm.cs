@@ -35,7 +35,7 @@ namespace FenbeVex
         private System.Windows.Forms.SplitContainer splStressPrimary;
         private System.Windows.Forms.SplitContainer splStress;
         private System.Windows.Forms.GroupBox grpProfit;
-        private ZedGraph.ZedGraphControl chtSress;
+        private ZedGraph.ZedGraphControl chtStress;
         private System.Windows.Forms.DataGridView grdSummary;
         private System.Windows.Forms.TabPage tabReturns;
         private System.Windows.Forms.DataGridView grdReturns;
@@ -129,7 +129,7 @@ namespace FenbeVex
 
         PortfolioDoctorInputType m_InputType = PortfolioDoctorInputType.Trades;
         Validator m_Validator;
-        ToolTip m_ToopTip;
+        ToolTip m_ToolTip;
 
         //use this to update the active box on excel
         string m_Worksheet = "";
@@ -250,7 +250,7 @@ namespace FenbeVex
             this.colStressFactorChange = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.grpProfit = new System.Windows.Forms.GroupBox();
             this.lblPnL = new System.Windows.Forms.Label();
-            this.chtSress = new ZedGraph.ZedGraphControl();
+            this.chtStress = new ZedGraph.ZedGraphControl();
             this.cmdRun = new System.Windows.Forms.Button();
             this.cmdClose = new System.Windows.Forms.Button();
             this.tabMessages.SuspendLayout();
@@ -1232,7 +1232,7 @@ namespace FenbeVex
             // 
             // splStressPrimary.Panel2
             // 
-            this.splStressPrimary.Panel2.Controls.Add(this.chtSress);
+            this.splStressPrimary.Panel2.Controls.Add(this.chtStress);
             this.splStressPrimary.Size = new System.Drawing.Size(647, 459);
             this.splStressPrimary.SplitterDistance = 215;
             this.splStressPrimary.TabIndex = 0;
@@ -1306,20 +1306,20 @@ namespace FenbeVex
             this.lblPnL.Text = "0.0%";
             this.lblPnL.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // chtSress
+            // chtStress
             // 
-            this.chtSress.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.chtSress.Location = new System.Drawing.Point(0, 0);
-            this.chtSress.Name = "chtSress";
-            this.chtSress.ScrollGrace = 0;
-            this.chtSress.ScrollMaxX = 0;
-            this.chtSress.ScrollMaxY = 0;
-            this.chtSress.ScrollMaxY2 = 0;
-            this.chtSress.ScrollMinX = 0;
-            this.chtSress.ScrollMinY = 0;
-            this.chtSress.ScrollMinY2 = 0;
-            this.chtSress.Size = new System.Drawing.Size(426, 457);
-            this.chtSress.TabIndex = 5;
+            this.chtStress.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.chtStress.Location = new System.Drawing.Point(0, 0);
+            this.chtStress.Name = "chtStress";
+            this.chtStress.ScrollGrace = 0;
+            this.chtStress.ScrollMaxX = 0;
+            this.chtStress.ScrollMaxY = 0;
+            this.chtStress.ScrollMaxY2 = 0;
+            this.chtStress.ScrollMinX = 0;
+            this.chtStress.ScrollMinY = 0;
+            this.chtStress.ScrollMinY2 = 0;
+            this.chtStress.Size = new System.Drawing.Size(426, 457);
+            this.chtStress.TabIndex = 5;
             // 
             // cmdRun
             // 
@@ -1560,12 +1560,12 @@ namespace FenbeVex
 
         public ToolTip GetToolTip()
         {
-            return m_ToopTip;
+            return m_ToolTip;
         }
 
         public void InitToolTip()
         {
-            m_ToopTip = new ToolTip();
+            m_ToolTip = new ToolTip();
         }
         #region Selection Range Event Code
         private void txtRange_Enter(object sender, EventArgs e)
@@ -1935,7 +1935,7 @@ namespace FenbeVex
         /// </summary>
         private void PlotStressGraph()
         {
-            GraphPane pane = chtSress.GraphPane;
+            GraphPane pane = chtStress.GraphPane;
             pane.CurveList.Clear();
 
             pane.Title.Text = "Stress Test Factors Changes";
@@ -1966,7 +1966,7 @@ namespace FenbeVex
 
             // AxisChange runs even when there are no rows, so an empty grid also clears the chart.
             pane.AxisChange();
-            chtSress.Refresh();
+            chtStress.Refresh();
         }
 
         /// <summary>
