@@ -24,8 +24,7 @@ namespace FenbeVex
             try
             {
                 Excel.Range rng = GetRange(range, app);
-                string[] resultArr = GetContents(rng);
-                return resultArr;
+                return GetContents(rng);
             }
             catch { return null; }
 		}
@@ -55,8 +54,7 @@ namespace FenbeVex
 		public static string GetContent(string range, string separator, Excel.Application app)
 		{
 			Excel.Range rng = GetRange(range, app);
-			string rval = GetContent(rng, separator);
-			return rval;
+			return GetContent(rng, separator);
 		}
 
 		public static string GetContent(Excel.Range range, string separator)
@@ -81,8 +79,7 @@ namespace FenbeVex
 		public static object[,] GetValues(string range, Excel.Application app)
 		{
 			Excel.Range rng = GetRange(range, app);
-			object[,] resultArr = GetValues(rng);
-			return resultArr;
+			return GetValues(rng);
 		}
 	
 		/// <summary>
@@ -130,8 +127,7 @@ namespace FenbeVex
 			try
 			{
 				Excel.Range rng = (Excel.Range)app.Selection;
-                string rval = rng.get_Address(Missing.Value, Missing.Value, Excel.XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
-				return rval;
+                return rng.get_Address(Missing.Value, Missing.Value, Excel.XlReferenceStyle.xlA1, Missing.Value, Missing.Value);
 			}
 			catch { return "";}
 		}
@@ -141,8 +137,7 @@ namespace FenbeVex
 			try
 			{
 				Excel.Worksheet ws = (Excel.Worksheet)app.ActiveSheet;
-				string rval = ws.Name;
-				return rval;
+				return ws.Name;
 			}
 			catch {return "";}
 		}

@@ -76,8 +76,7 @@ namespace FenbeVex
 
 		private bool ValidateDataLoaderDataForm(DataLoaderForm frm)
 		{
-			bool rval = true;
-			return rval;
+			return true;
 		}
 
 		private bool ValidateDataQueryForm(DataQueryForm frm, bool ignoreAnchor)
