@@ -232,24 +232,6 @@ namespace GarriRa
             return null;
         }
 
-        double[] GetXsumsSquared()
-        {
-            if (m_Xvars != null)
-            {
-                double[] XSums2 = new double[m_Xvars.GetLength(1)];
-
-                for (int i = 0; i < m_Xvars.GetLength(1); i++)
-                {
-                    for (int j = 0; j < m_Xvars.GetLength(0); j++)
-                    {
-                        XSums2[i] += System.Math.Pow(m_Xvars[j, i], 2);
-                    }
-                }
-                return XSums2;
-            }
-            return null;
-        }
-
         /// <summary>
         /// SSE is taken as SST - SSR, which holds for a least-squares fit with an intercept. If all
         /// y are equal, SST is 0 and R2 stays 0. With no coefficients or no y values, the stored
